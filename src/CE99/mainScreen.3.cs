@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinDock;
 
 using Microsoft.Win32;
 
-using CE99.ceIOInterface.Utilities;
 
 namespace CE99 {
 	public partial class mainScreen : Form {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Winipcex;
 using Infragistics.Win;
 
 namespace CE99

@@ -552,17 +552,17 @@ namespace CE99
 			// 音声/24dB[13][7:6]*memory[13]:b7:6
 			strTmp1 = "";
 			strTmp1 = powerSaveCombo8.Text.ToUpper().Trim();
-			// "+6 dB" is compared against text that has already been upper-cased, which gives "+6
-			// DB". The literal keeps its lower-case "d".
+			// The "+6 dB" and "-6 dB" labels are upper-cased like the combo text before they are
+			// compared, so both match as "+6 DB" and "-6 DB".
 			if( strTmp1 == (POWERSAVINGCOMBO8DEFAULTVALUE.ToUpper().Trim()) )
 			{
 				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, (Byte)0);
 			}
-			else if( strTmp1 == ("+6 dB") )
+			else if( strTmp1 == ("+6 dB").ToUpper() )
 			{
 				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, (Byte)1);
 			}
-			else if( strTmp1 == ("-6 dB") )
+			else if( strTmp1 == ("-6 dB").ToUpper() )
 			{
 				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, (Byte)2);
 			}			
@@ -691,9 +691,9 @@ namespace CE99
 			// エマージェンシーCH[24]*memory[24]:b7:0
 			strTmp1 = "";
 			bRetData = 1;
-			// The characters c, h, C, H and space are stripped from the end of the text.
-			// Upper-casing happens first, so "12 CH" gives 12.
-			char[] cTmp31 = {'c','h','C','H',' '};
+			// The characters c, h, C, H, the Cyrillic К, А, Н and space are stripped from the end
+			// of the text. Upper-casing happens first, so "12 CH" and "12 Кан" both give 12.
+			char[] cTmp31 = {'c','h','C','H','К','А','Н',' '};
 			strTmp1 = emergencyCombo2.Text;
 			strTmp1 = strTmp1.ToUpper();
 			strTmp1 = strTmp1.TrimEnd(cTmp31);

@@ -1,0 +1,54 @@
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+
+namespace CE99
+{
+    /// <summary>
+    /// fileDataForm: hex view of the data image (16 bytes a row)
+    /// </summary>
+    public class fileDataForm : Form
+    {
+        public C1FlexGrid fileDataGrid;
+
+        public fileDataForm()
+        {
+            int i = 0;
+
+            fileDataGrid = new C1FlexGrid();
+            fileDataGrid.Dock = DockStyle.Fill;
+            fileDataGrid.Rows.Count = 72;
+            fileDataGrid.Rows.Fixed = 1;
+            fileDataGrid.Cols.Count = 17;
+            fileDataGrid.Cols.Fixed = 1;
+            fileDataGrid.AllowEditing = false;
+
+            // header row and address column
+            fileDataGrid[0, 0] = "Адрес";
+            fileDataGrid.Cols[0].Width = 50;
+            for (i = 1; i < 17; i++)
+            {
+                fileDataGrid[0, i] = (i - 1).ToString("X");
+                fileDataGrid.Cols[i].Width = 28;
+            }
+            for (i = 1; i < 72; i++)
+            {
+                fileDataGrid[i, 0] = ((i - 1) * 16).ToString("X4");
+            }
+
+            Text = "Данные файла";
+            ClientSize = new System.Drawing.Size(50 + 16 * 28 + 20, 500);
+            Controls.Add(fileDataGrid);
+            FormClosing += fileDataForm_FormClosing;
+        }
+
+        // closing only hides the form so it can be shown again
+        private void fileDataForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+    }
+}
