@@ -462,10 +462,19 @@ namespace CE99
         {
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                if (dlg.ShowDialog(this) == DialogResult.OK && channelSettingForm.m_ceRomDataObj.ReadFile(dlg.FileName))
+                if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    fromDatatoGrid();
+                    OpenData(dlg.FileName);
                 }
+            }
+        }
+
+        // 読込: ファイル → イメージ → 全ペイン (サイズ違いは何も変えない)
+        private void OpenData(string a_strFile)
+        {
+            if (channelSettingForm.m_ceRomDataObj.ReadFile(a_strFile))
+            {
+                fromDatatoGrid();
             }
         }
 
@@ -475,11 +484,17 @@ namespace CE99
             {
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    AllSetData();
-                    fromGridtoData();
-                    channelSettingForm.m_ceRomDataObj.WriteFile(dlg.FileName);
+                    SaveData(dlg.FileName);
                 }
             }
+        }
+
+        // 保存: 全ペイン → イメージ → ファイル
+        private void SaveData(string a_strFile)
+        {
+            AllSetData();
+            fromGridtoData();
+            channelSettingForm.m_ceRomDataObj.WriteFile(a_strFile);
         }
 
         private void fileDataToolStripMenuItem_Click(object sender, EventArgs e)
