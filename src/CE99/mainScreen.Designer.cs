@@ -55,8 +55,8 @@ namespace CE99
             channelPanel.Controls.Add(channelSettingForm);
             channelSettingForm.Show();
 
-            m_ceINIObj = new CEIni(Path.Combine(Application.StartupPath, "CE99.ini"));
-            st_FilePash = Application.StartupPath;
+            m_ceINIObj = new CEIni(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CE99.ini"));
+            st_FilePash = AppDomain.CurrentDomain.BaseDirectory;
             m_CurrentNFI = NumberFormatInfo.CurrentInfo;
             using (Graphics g = CreateGraphics())
             {

@@ -183,14 +183,14 @@ namespace CE99
 		}
 
 		/// <summary>
-		/// 文字列 → 8バイトコード (ASCII, upper case, unused 0xFF)
+		/// 文字列 → 8バイトコード (ASCII, upper case, unused 0x00 like a blank image, others 0xFF)
 		/// </summary>
 		public void StrToCode(string a_str, ref byte[] a_bCode)
 		{
 			string str = a_str.ToUpper();
 			for (int i = 0; i < 8; i++)
 			{
-				a_bCode[i] = (i < str.Length && str[i] >= ' ' && str[i] <= '~') ? (byte)str[i] : (byte)0xFF;
+				a_bCode[i] = (i >= str.Length) ? (byte)0x00 : (str[i] >= ' ' && str[i] <= '~') ? (byte)str[i] : (byte)0xFF;
 			}
 		}
 

@@ -59,7 +59,14 @@ namespace Infragistics.Win.UltraWinDock
             m_tabs.SelectedTab = m_page;
         }
 
-        internal void Hide() { m_tabs.TabPages.Remove(m_page); }
+        internal void Hide()
+        {
+            // select a neighbour first: Mono's TabControl keeps a stale index while the selected page goes
+            int i = m_tabs.TabPages.IndexOf(m_page);
+            if (i >= 0 && m_tabs.SelectedIndex == i && m_tabs.TabPages.Count > 1)
+                m_tabs.SelectedIndex = (i > 0) ? i - 1 : 1;
+            m_tabs.TabPages.Remove(m_page);
+        }
 
         internal override void Caption() { m_page.Text = TextTab ?? Text; }
     }

@@ -1,0 +1,354 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Infragistics.Win.UltraWinDock;
+using Xunit;
+
+namespace CE99.Tests
+{
+    // One test a job, run through the main window as Program builds it.
+    public class MainScreenTests
+    {
+        // Firmware 2.00, VHF 136-174; channel 1 enabled, RX 145.500 (step 6.25 kHz), CTCSS TX 88.5;
+        // channel 2 DCS 023 N on RX; common bytes; tone table entry 0 = 1500.5 Hz; DTMF and ANI;
+        // five-tone system row 1 code 1 = ENC-5, ENC-2 and ENC-5 in use.
+        static void Sample(CERomData rom)
+        {
+            rom.SetFlashData(0, 0, 8, 0x02);
+            rom.Set2byteFlashData(638, 0, 16, 1360);
+            rom.Set2byteFlashData(640, 0, 16, 1740);
+            rom.SetFlashData(27, 7, 1, 1);
+            rom.Set2byteFlashData(36, 0, 16, 23280);
+            rom.Set2byteFlashData(34, 0, 16, 0x8000 | 885);
+            rom.Set2byteFlashData(64, 0, 16, 0xC000 | 19);
+            rom.SetFlashData(629, 0, 8, 0x41);
+            rom.SetFlashData(16, 0, 8, 0x23);
+            rom.SetFlashData(25, 0, 8, 0x37);
+            for (int i = 0; i < 20; i++)
+            {
+                rom.Set2byteFlashData(mainScreen.TONEAREAHEIGHT + 2 * i, 0, 16, (ushort)(10000 + i));
+            }
+            rom.Set2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16, 15005);
+            rom.SetFlashData(602, 0, 8, 2);
+            rom.SetFlashData(603, 0, 8, (byte)'7');
+            rom.SetFlashData(802, 0, 8, 0x24);
+            rom.SetFlashData(1003 + 6, 0, 8, 0x03);
+            rom.SetFlashData(1003 + 7, 0, 8, 0x1A);
+            rom.SetFlashData(1003 + 8, 0, 8, 0xE0);
+            rom.SetFlashData(1003 + 24, 0, 8, 0x01);
+        }
+
+        static byte Flash(mainScreen m, int addr)
+        {
+            return Ui.Rom(m).GetFlashData(addr, 0, 8);
+        }
+
+        static C1FlexGrid Grid(mainScreen m, string name)
+        {
+            return Ui.Get<C1FlexGrid>(m, name);
+        }
+
+        static ComboBox Combo(mainScreen m, string name)
+        {
+            return Ui.Get<ComboBox>(m, name);
+        }
+
+        static TextBox Text(mainScreen m, string name)
+        {
+            return Ui.Get<TextBox>(m, name);
+        }
+
+        static DockableControlPane Pane(mainScreen m, string name)
+        {
+            DockableControlPane p = Ui.Get<DockableControlPane>(m, name);
+            p.Activate();
+            return p;
+        }
+
+        // What the grid does on a double-click: select the cell, then raise DoubleClick.
+        static void DoubleClick(C1FlexGrid g, int row, int col)
+        {
+            g.Row = row;
+            g.Col = col;
+            Ui.Call(g, "OnDoubleClick", EventArgs.Empty);
+        }
+
+        [Fact]
+        public void OpeningADataFileFillsEveryPane()
+        {
+            string file = Ui.Image(Sample);
+            mainScreen m = Ui.Open(file);
+            C1FlexGrid g = m.channelSettingForm.channelSettingGrid;
+            Assert.Equal(145.5, (double)g[2, 3], 6);
+            Assert.Equal("C-88.5", g[2, 5]);
+            Assert.Equal("D-023 N", g[3, 6]);
+            Assert.True(m.channelSettingForm.m_blEnableDisableBuf[2]);
+            Assert.False(m.channelSettingForm.m_blEnableDisableBuf[3]);
+            Assert.Equal(1, Combo(m, "hardwareCombo3").SelectedIndex);
+            Assert.Equal("1500.5 Гц", Text(m, "toneTableTextBox1").Text);
+            Assert.Equal(2, Combo(m, "dtmfCombo").SelectedIndex);
+            Assert.Equal("7", Text(m, "dtmfAniText").Text);
+            Assert.Equal("E05", Grid(m, "fiveToneSystemFlexGrid")[2, 6]);
+            Assert.Equal("2.00", Ui.Get<Label>(m, "statusFarmVerValue").Text);
+            Assert.Equal("VHF(136-174)", Ui.Get<Label>(m, "statusBandValue").Text);
+            Assert.True(Ui.Get<ToolStripMenuItem>(m, "fiveToneToolStripMenuItem").Available);
+            m.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void SavingTheChannelGridWritesOnlyTheEditedBytes()
+        {
+            string file = Ui.Image(Sample);
+            byte[] before = File.ReadAllBytes(file);
+            mainScreen m = Ui.Open(file);
+            C1FlexGrid g = m.channelSettingForm.channelSettingGrid;
+            g[2, 3] = "146.000";
+            DoubleClick(g, 2, 10);
+            Ui.Call(m, "SaveData", file);
+            m.Close();
+
+            byte[] after = File.ReadAllBytes(file);
+            // EEPROM and flash (the five-tone area stores its blank codes in its own form).
+            int[] changed = Enumerable.Range(0, 1024 + 1024).Where(i => before[i] != after[i]).ToArray();
+            // Flash starts after the 1024 EEPROM bytes: scan-list bit of channel 1 at 6, RX word at 36-37.
+            Assert.Equal(new[] { 1024 + 6, 1024 + 36, 1024 + 37 }, changed);
+            mainScreen back = Ui.Open(file);
+            Assert.Equal(146.0, (double)back.channelSettingForm.channelSettingGrid[2, 3], 6);
+            Assert.True(back.channelSettingForm.m_blCheckBoxFlg[2, 10]);
+            back.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void FileDataShowsTheImageInHex()
+        {
+            string file = Ui.Image(Sample);
+            mainScreen m = Ui.Open(file);
+            Ui.Click(m, "fileDataToolStripMenuItem_Click");
+            C1FlexGrid hex = m.channelSettingForm.fileDataForm.fileDataGrid;
+            Assert.True(m.channelSettingForm.fileDataForm.Visible);
+            Assert.Equal("02", hex[1, 1]);
+            Assert.Equal("41", hex[1 + 629 / 16, 1 + 629 % 16]);
+            Assert.Equal("--", hex[71, 4]);
+            m.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void CommonApplyShowsAndWritesBackTheSettingBytes()
+        {
+            string file = Ui.Image(Sample);
+            mainScreen m = Ui.Open(file);
+            Assert.Equal(mainScreen.HARDWARECOMBO2DEFAULTVALUE, Combo(m, "hardwareCombo2").Text);
+            Assert.Equal("   1 сек", Combo(m, "scanningCombo1").Text);
+            Assert.Equal("   5 сек", Combo(m, "scanningCombo2").Text);
+            Assert.Equal(mainScreen.EMERGENCYCOMBO5DEFAULTVALUE, Combo(m, "emergencyCombo4").Text);
+            Assert.Equal(mainScreen.EMERGENCYCOMBO4DEFAULTVALUE, Combo(m, "emergencyCombo5").Text);
+
+            Combo(m, "emergencyCombo2").Text = "12 Кан";
+            Combo(m, "powerSaveCombo8").Text = "+6 dB";
+            Assert.Equal("Авария *", Ui.Get<TabPage>(m, "emergencyTab").Text);
+            Assert.Equal("Энергосбережение *", Ui.Get<TabPage>(m, "powerSavingTab").Text);
+            Button apply = Ui.Get<Button>(m, "commonApplyButton");
+            Assert.True(apply.Enabled);
+            apply.PerformClick();
+
+            Assert.False(apply.Enabled);
+            Assert.Equal("Авария ", Ui.Get<TabPage>(m, "emergencyTab").Text);
+            Assert.Equal(0x41, Flash(m, 629));
+            Assert.Equal(0x23, Flash(m, 16));
+            Assert.Equal(0x37, Flash(m, 25));
+            Assert.Equal(11, Flash(m, 24));
+            Assert.Equal(1, Ui.Rom(m).GetFlashData(13, 6, 2));
+            m.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ToneTableOkStoresCheckedValuesAndCancelRestores()
+        {
+            mainScreen m = Ui.Open();
+            Pane(m, "dcp2ToneTable");
+            TextBox box1 = Text(m, "toneTableTextBox1"), box2 = Text(m, "toneTableTextBox2");
+            box1.Text = "1500,5";
+            box2.Text = " Гц";
+            Assert.Equal(mainScreen.TONETABLE_TITLE_CHECK, Ui.Get<DockableControlPane>(m, "dcp2ToneTable").TextTab);
+            Ui.Get<Button>(m, "toneTableOKButton").PerformClick();
+            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
+            Assert.Equal("1500.5 Гц", box1.Text);
+            Assert.Equal("288.5 Гц", box2.Text);
+            Assert.False(Ui.Get<DockableControlPane>(m, "dcp2ToneTable").IsVisible);
+
+            Pane(m, "dcp2ToneTable");
+            box1.Text = "2000";
+            box1.Focus();
+            Ui.Get<Button>(m, "toneTableCancelButton").PerformClick();
+            Assert.Equal("1500.5 Гц", box1.Text);
+            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
+            m.Close();
+        }
+
+        [Fact]
+        public void ToneSystemTogglesChecksAndStoresTheChosenEntry()
+        {
+            mainScreen m = Ui.Open();
+            Pane(m, "dcp2ToneSystem");
+            C1FlexGrid g = Grid(m, "toneSystemGrid");
+            DoubleClick(g, 1, 2);
+            Assert.Equal(true, g[1, 2]);
+            C1FlexGrid related = Ui.Get<C1FlexGrid>(m, "relatedItemGrid");
+            string shown = null;
+            Ui.WithDialog<toneSystemList>(() => DoubleClick(g, 1, 1), dlg =>
+            {
+                Ui.List(dlg).SelectedIndex = 3;
+                shown = (string)related[1, 1];
+                Ui.Press(dlg, "OK");
+            });
+            Assert.Equal("Пара 3", shown);
+            Assert.Equal("Пара 3", g[1, 1]);
+            Ui.Get<Button>(m, "toneSystemOKButton").PerformClick();
+            Assert.Equal((3 << 4) | 0x08 | 0x04, Flash(m, 0x24A));
+            m.Close();
+        }
+
+        [Fact]
+        public void ToneParameterAndEncodeAreKeptThroughSave()
+        {
+            string file = Path.GetTempFileName();
+            mainScreen m = Ui.Open();
+            Combo(m, "toneParameterCombo1").SelectedIndex = 5;
+            Combo(m, "toneParameterCombo8").SelectedIndex = 6;
+            Combo(m, "toneEncodeCombo3").SelectedIndex = 7;
+            Ui.Call(m, "SaveData", file);
+            m.Close();
+            mainScreen back = Ui.Open(file);
+            Assert.Equal(5, Flash(back, 0x221) & 0x0F);
+            Assert.Equal(6, Ui.Rom(back).GetFlashData(0x21E, 1, 3));
+            Assert.Equal(7, Flash(back, 0x21C));
+            Assert.Equal(6, Combo(back, "toneParameterCombo8").SelectedIndex);
+            back.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void DtmfAndAniOkCancelAndApply()
+        {
+            mainScreen m = Ui.Open();
+            DockableControlPane ani = Pane(m, "dcpDtmfAni");
+            TextBox code = Text(m, "dtmfAniText");
+            code.Text = "12ab*";
+            Assert.Equal("12AB*", code.Text);
+            Assert.Equal(mainScreen.DTMFANI_TITLE_CHECK, ani.TextTab);
+            Ui.Get<Button>(m, "dtmfAniOKButton").PerformClick();
+            Assert.Equal((byte)'1', Flash(m, 603));
+            Assert.Equal((byte)'*', Flash(m, 607));
+            Assert.Equal(0, Flash(m, 608));
+
+            Pane(m, "dcpDtmfAni");
+            code.Text = "9";
+            code.Focus();
+            Ui.Get<Button>(m, "dtmfAniCancelButton").PerformClick();
+            Assert.Equal("12AB*", code.Text);
+
+            Pane(m, "dcpDtmf");
+            Button apply = Ui.Get<Button>(m, "dtmfApplyButton");
+            Combo(m, "dtmfCombo").SelectedIndex = 3;
+            Assert.True(apply.Enabled);
+            apply.PerformClick();
+            Assert.Equal(3, Flash(m, 602));
+            Assert.False(apply.Enabled);
+            m.Close();
+        }
+
+        [Fact]
+        public void FiveToneEditsAreStoredAndReopened()
+        {
+            string file = Ui.Image(Sample);
+            mainScreen m = Ui.Open(file);
+            Pane(m, "dcp5ToneSystem");
+            C1FlexGrid sys = Grid(m, "fiveToneSystemFlexGrid");
+            DoubleClick(sys, 2, 2);
+            string moni = (string)sys[2, 2];
+            DoubleClick(sys, 2, 4);
+            C1FlexGrid related = Ui.Get<C1FlexGrid>(m, "relatedItemGrid");
+            string digits = null;
+            Ui.WithDialog<fiveToneList>(() => DoubleClick(sys, 2, 6), dlg =>
+            {
+                Ui.List(dlg).SelectedIndex = 2;
+                digits = (string)related[1, 1];
+                Ui.Press(dlg, "OK");
+            });
+            Assert.Equal("1AE", digits);
+            Assert.Equal("E02", sys[2, 6]);
+            Ui.Get<Button>(m, "fiveToneSystemApplyButton").PerformClick();
+
+            Pane(m, "dcp5ToneDecode");
+            C1FlexGrid dec = Grid(m, "fiveToneDecodeFlexGrid");
+            foreach (string typed in new[] { "12G", "12a" })
+            {
+                dec[2, 1] = typed;
+                Ui.Call(m, "fiveToneDecodeFlexGrid_AfterEdit", dec, new RowColEventArgs(2, 1));
+            }
+            RowColEventArgs groupCode = new RowColEventArgs(7, 1);
+            Ui.Call(m, "fiveToneDecodeFlexGrid_BeforeEdit", dec, groupCode);
+            Assert.True(groupCode.Cancel);
+            string[] offered = null;
+            Ui.WithDialog<fiveToneList>(() => DoubleClick(dec, 2, 2), dlg =>
+            {
+                offered = Ui.List(dlg).Items.Cast<string>().ToArray();
+                Ui.List(dlg).SelectedIndex = 4;
+                Ui.Press(dlg, "OK");
+            });
+            Assert.Equal(new[] { "Выкл", "Вызов код", "ID код", "ENC - 2", "ENC - 5" }, offered);
+            Ui.Get<Button>(m, "fiveToneDecodeOKButton").PerformClick();
+            Ui.Call(m, "SaveData", file);
+            m.Close();
+
+            mainScreen back = Ui.Open(file);
+            sys = Grid(back, "fiveToneSystemFlexGrid");
+            dec = Grid(back, "fiveToneDecodeFlexGrid");
+            Assert.Equal(moni, sys[2, 2]);
+            Assert.Equal(true, sys[2, 4]);
+            Assert.Equal("E02", sys[2, 6]);
+            Assert.Equal("12A", dec[2, 1]);
+            Assert.Equal("ENC - 5", dec[2, 2]);
+
+            Pane(back, "dcp5ToneSystem");
+            DoubleClick(sys, 2, 4);
+            Ui.Call(back, "fiveToneSystem_PreviewKeyDown", sys, new PreviewKeyDownEventArgs(Keys.Escape));
+            Assert.Equal(true, sys[2, 4]);
+            back.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void FirmwareOneHidesFiveToneAndSavesItAsZeros()
+        {
+            string file = Ui.Image(rom => { Sample(rom); rom.SetFlashData(0, 0, 8, 0x01); rom.SetFlashData(900, 0, 8, 0x55); });
+            mainScreen m = Ui.Open(file);
+            Assert.False(Ui.Get<ToolStripMenuItem>(m, "fiveToneToolStripMenuItem").Available);
+            Ui.Call(m, "SaveData", file);
+            m.Close();
+            byte[] saved = File.ReadAllBytes(file);
+            Assert.All(saved.Skip(1024 + 1024 + 26), b => Assert.Equal(0, b));
+            File.Delete(file);
+        }
+
+        [Theory]
+        [InlineData("Ce99_Signaling\\HLP_MNU_2TONC.htm")]
+        [InlineData("Ce99_Signaling\\HLP_2TONE_SYSTEM.htm")]
+        [InlineData("Ce99_Signaling\\HLP_MNU_ANI.htm")]
+        [InlineData("Ce99_Signaling\\HLP_5TONE_SYSTEM.htm")]
+        [InlineData("Ce99_Signaling\\HLP_5TONE_DECODE.htm")]
+        public void HelpPagesThePanesNameShipWithTheProgram(string page)
+        {
+            mainScreen m = Ui.Open();
+            string uri = (string)Ui.Call(m, "getToipcUri", Ui.Get<string>(m, "st_FilePash"), page);
+            Assert.True(File.Exists(new Uri(uri).LocalPath), uri);
+            m.Close();
+        }
+    }
+}
