@@ -15,7 +15,6 @@ namespace CE99
             int i = 0;
 
             fileDataGrid = new C1FlexGrid();
-            fileDataGrid.Dock = DockStyle.Fill;
             fileDataGrid.Rows.Count = 72;
             fileDataGrid.Rows.Fixed = 1;
             fileDataGrid.Cols.Count = 17;
@@ -35,6 +34,9 @@ namespace CE99
                 fileDataGrid[i, 0] = ((i - 1) * 16).ToString("X4");
             }
 
+            // the grid holds every row and the form scrolls it
+            fileDataGrid.Size = new System.Drawing.Size(50 + 16 * 28, 72 * fileDataGrid.Rows[0].HeightDisplay);
+            AutoScroll = true;
             Text = "Данные файла";
             ClientSize = new System.Drawing.Size(50 + 16 * 28 + 20, 500);
             Controls.Add(fileDataGrid);
