@@ -12,7 +12,7 @@ namespace CE99.Tests
     public class MainScreenTests
     {
         // Firmware 2.00, VHF 136-174; channel 1 enabled, RX 145.500 (step 6.25 kHz), CTCSS TX 88.5;
-        // channel 2 DCS 023 N on RX; common bytes; tone table entry 0 = 1500.5 Hz; DTMF and ANI;
+        // channel 2 DCS 023 N on RX; tune level 0x20 and high power 0x30 tables; common bytes; tone table entry 0 = 1500.5 Hz; DTMF and ANI;
         // five-tone system row 1 code 1 = ENC-5, ENC-2 and ENC-5 in use.
         static void Sample(CERomData rom)
         {
@@ -23,6 +23,11 @@ namespace CE99.Tests
             rom.Set2byteFlashData(36, 0, 16, 23280);
             rom.Set2byteFlashData(34, 0, 16, 0x8000 | 885);
             rom.Set2byteFlashData(64, 0, 16, 0xC000 | 19);
+            for (int i = 0; i < 5; i++)
+            {
+                rom.SetFlashData(683 + i, 0, 8, 0x20);
+                rom.SetFlashData(688 + i, 0, 8, 0x30);
+            }
             rom.SetFlashData(629, 0, 8, 0x41);
             rom.SetFlashData(16, 0, 8, 0x23);
             rom.SetFlashData(25, 0, 8, 0x37);
@@ -99,6 +104,26 @@ namespace CE99.Tests
         }
 
         [Fact]
+        public void OpeningAFileOfTheWrongSizeSaysSoAndChangesNothing()
+        {
+            string file = Ui.Image(Sample), bad = Path.GetTempFileName();
+            File.WriteAllBytes(bad, new byte[100]);
+            mainScreen m = Ui.Open(file);
+            string said = null;
+            Ui.WithDialog<Form>(() => Ui.Call(m, "OpenData", bad), dlg =>
+            {
+                said = dlg.Text;
+                dlg.Close();
+            });
+            Assert.Equal("Ошибка", said);
+            Assert.Equal(0x41, Flash(m, 629));
+            Assert.Equal(145.5, (double)m.channelSettingForm.channelSettingGrid[2, 3], 6);
+            m.Close();
+            File.Delete(file);
+            File.Delete(bad);
+        }
+
+        [Fact]
         public void SavingTheChannelGridWritesOnlyTheEditedBytes()
         {
             string file = Ui.Image(Sample);
@@ -113,8 +138,13 @@ namespace CE99.Tests
             byte[] after = File.ReadAllBytes(file);
             // EEPROM and flash (the five-tone area stores its blank codes in its own form).
             int[] changed = Enumerable.Range(0, 1024 + 1024).Where(i => before[i] != after[i]).ToArray();
-            // Flash starts after the 1024 EEPROM bytes: scan-list bit of channel 1 at 6, RX word at 36-37.
-            Assert.Equal(new[] { 1024 + 6, 1024 + 36, 1024 + 37 }, changed);
+            // Flash starts after the 1024 EEPROM bytes: scan-list bit of channel 1 at 6, RX word at 36-37,
+            // and the corrections of every channel from the tune level and high power tables.
+            int[] expected = new[] { 6, 36, 37 }.Concat(Enumerable.Range(0, 16).SelectMany(n => new[] { 43 + 32 * n, 44 + 32 * n }))
+                .Select(a => 1024 + a).OrderBy(a => a).ToArray();
+            Assert.Equal(expected, changed);
+            Assert.Equal(0x20, after[1024 + 43]);
+            Assert.Equal(0x30, after[1024 + 44 + 32 * 15]);
             mainScreen back = Ui.Open(file);
             Assert.Equal(146.0, (double)back.channelSettingForm.channelSettingGrid[2, 3], 6);
             Assert.True(back.channelSettingForm.m_blCheckBoxFlg[2, 10]);

@@ -83,7 +83,7 @@ namespace CE99.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (dlg != null)
                 {
                     timer.Stop();
