@@ -132,6 +132,7 @@ namespace CE99.Tests
             C1FlexGrid g = m.channelSettingForm.channelSettingGrid;
             g[2, 3] = "146.000";
             DoubleClick(g, 2, 10);
+            Assert.Equal(true, g[2, 10]);
             Ui.Call(m, "SaveData", file);
             m.Close();
 
@@ -314,6 +315,7 @@ namespace CE99.Tests
             Assert.Equal("1AE", digits);
             Assert.Equal("E02", sys[2, 6]);
             Ui.Get<Button>(m, "fiveToneSystemApplyButton").PerformClick();
+            Assert.Equal(0x21, Flash(m, 802));
 
             Pane(m, "dcp5ToneDecode");
             C1FlexGrid dec = Grid(m, "fiveToneDecodeFlexGrid");
@@ -334,6 +336,7 @@ namespace CE99.Tests
             });
             Assert.Equal(new[] { "Выкл", "Вызов код", "ID код", "ENC - 2", "ENC - 5" }, offered);
             Ui.Get<Button>(m, "fiveToneDecodeOKButton").PerformClick();
+            Assert.Equal(0x12, Flash(m, 899));
             Ui.Call(m, "SaveData", file);
             m.Close();
 
