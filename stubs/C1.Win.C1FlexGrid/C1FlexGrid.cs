@@ -22,15 +22,14 @@ namespace C1.Win.C1FlexGrid
 
     public class CellStyle
     {
-        internal CellStyle(string name) { Name = name; }
-        public string Name { get; }
+        internal CellStyle() { }
         public Color BackColor { get; set; }
     }
 
     public class CellStyleCollection
     {
         internal CellStyleCollection() { }
-        public CellStyle Add(string name) { return new CellStyle(name); }
+        public CellStyle Add(string name) { return new CellStyle(); }
     }
 
     public class CellRange
@@ -45,8 +44,8 @@ namespace C1.Win.C1FlexGrid
 
         public int TopRow { get; }
         public int LeftCol { get; }
-        public int BottomRow { get; }
-        public int RightCol { get; }
+        internal int BottomRow { get; }
+        internal int RightCol { get; }
 
         internal bool Contains(int r, int c)
         {
@@ -98,7 +97,6 @@ namespace C1.Win.C1FlexGrid
         }
 
         public string ComboList { get; set; }      // "a|b|c"
-        public bool AllowEditing { get; set; } = true;
     }
 
     public class RowCollection
@@ -388,7 +386,7 @@ namespace C1.Win.C1FlexGrid
         {
             int r = m_row, c = m_col;
             if (m_editor != null || !AllowEditing || r < 0 || c < 0 || r >= Rows.Count || c >= Cols.Count
-                || IsFixed(r, c) || !Cols[c].AllowEditing)
+                || IsFixed(r, c))
                 return;
             RowColEventArgs a = new RowColEventArgs(r, c);
             BeforeEdit?.Invoke(this, a);
