@@ -38,17 +38,18 @@ namespace CE99
             commonTabControl.Location = new Point(0, 0);
             commonTabControl.Size = new Size(440, 382);
             commonTabControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            hardwareTab = new TabPage("Оборудование ");
-            scanningTab = new TabPage("Сканирование ");
-            powerSavingTab = new TabPage("Энергосбережение ");
-            frontPanelTab = new TabPage("Блокировка ");
-            keyFunctionTab = new TabPage("Функции кнопок ");
-            emergencyTab = new TabPage("Авария ");
-            marketingTab = new TabPage("Инфо ");
-            miscellaneousTab = new TabPage("Разное ");
-            PasswordTab = new TabPage("Пароль ");
+            hardwareTab = new TabPage();
+            scanningTab = new TabPage();
+            powerSavingTab = new TabPage();
+            frontPanelTab = new TabPage();
+            keyFunctionTab = new TabPage();
+            emergencyTab = new TabPage();
+            marketingTab = new TabPage();
+            miscellaneousTab = new TabPage();
+            PasswordTab = new TabPage();
             commonTabControl.TabPages.AddRange(new TabPage[] { hardwareTab, scanningTab, powerSavingTab,
                 frontPanelTab, keyFunctionTab, emergencyTab, marketingTab, miscellaneousTab, PasswordTab });
+            TabDefault();                                       // captions as commontoData writes them
 
             // Оборудование (combo 1: band m_iBandNum 0..3)
             TabPage p = hardwareTab;
