@@ -112,6 +112,7 @@ namespace CE99
             channelSettingGrid.DoubleClick += channelSettingGrid_DoubleClick;
             channelSettingGrid.KeyDown += channelSettingGrid_KeyDown;
             channelSettingGrid.BeforeEdit += channelSettingGrid_BeforeEdit;
+            channelSettingGrid.AfterEdit += channelSettingGrid_AfterEdit;
 
             fileDataForm = new fileDataForm();
 
@@ -204,6 +205,28 @@ namespace CE99
             {
                 ToggleCell(channelSettingGrid.Row, channelSettingGrid.Col);
                 e.Handled = true;
+            }
+        }
+
+        // columns 3 and 4: a number becomes the last good value (m_dblChnSet…ColBuf, filled by
+        // fromDatatoGrid), other text goes back to it; "---.-----" in column 4 stays
+        private void channelSettingGrid_AfterEdit(object sender, RowColEventArgs e)
+        {
+            double dblValue = 0;
+            double[] dblBuf = (e.Col == 3) ? m_dblChnSetReceiveColBuf : m_dblChnSetTransmitColBuf;
+            string strText = channelSettingGrid[e.Row, e.Col].ToString();
+
+            if ((e.Col != 3 && e.Col != 4) || (e.Col == 4 && strText == "---.-----"))
+            {
+                return;
+            }
+            if (double.TryParse(strText, out dblValue))
+            {
+                dblBuf[e.Row] = dblValue;
+            }
+            else
+            {
+                channelSettingGrid[e.Row, e.Col] = dblBuf[e.Row];
             }
         }
 

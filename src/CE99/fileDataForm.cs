@@ -29,18 +29,26 @@ namespace CE99
                 fileDataGrid[0, i] = (i - 1).ToString("X");
                 fileDataGrid.Cols[i].Width = 28;
             }
-            for (i = 1; i < 72; i++)
-            {
-                fileDataGrid[i, 0] = ((i - 1) * 16).ToString("X4");
-            }
-
-            // the grid holds every row and the form scrolls it
-            fileDataGrid.Size = new System.Drawing.Size(50 + 16 * 28, 72 * fileDataGrid.Rows[0].HeightDisplay);
+            SetRowCount(72);
             AutoScroll = true;
             Text = "Данные файла";
             ClientSize = new System.Drawing.Size(50 + 16 * 28 + 20, 500);
             Controls.Add(fileDataGrid);
             FormClosing += fileDataForm_FormClosing;
+        }
+
+        /// <summary>
+        /// rows for the image shown (header + 16 bytes a row), with their addresses
+        /// </summary>
+        public void SetRowCount(int a_iCount)
+        {
+            fileDataGrid.Rows.Count = a_iCount;
+            for (int i = 1; i < a_iCount; i++)
+            {
+                fileDataGrid[i, 0] = ((i - 1) * 16).ToString("X4");
+            }
+            // the grid holds every row and the form scrolls it
+            fileDataGrid.Size = new System.Drawing.Size(50 + 16 * 28, a_iCount * fileDataGrid.Rows[0].HeightDisplay);
         }
 
         // closing only hides the form so it can be shown again

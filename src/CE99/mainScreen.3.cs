@@ -190,14 +190,14 @@ namespace CE99 {
 				string[] stArray = new string[2] { "", "" };
 				string stWk = "";
 				// The frequency is turned into whole units by text rather than by multiplying,
-				// which avoids floating-point rounding. For example 451.125 gives "451.12500",
-				// then "451"+"12500"+"0" = 451125000.
-				stWk = string.Format("{0:000.00000}", dtemp);
+				// which avoids floating-point rounding. For example 451.125 gives "451.125000",
+				// then "451"+"125000" = 451125000 (1 Hz, so a 3125 Hz step is found too).
+				stWk = string.Format("{0:000.000000}", dtemp);
 				// Cultures that write a decimal comma would otherwise make Split('.') return one
 				// part, and stArray[1] would fail.
 				stWk = stWk.Replace(',', '.');
 				stArray = stWk.Split('.');
-				stWk = stArray[0] + stArray[1] + "0";
+				stWk = stArray[0] + stArray[1];
 				iScJugde = int.Parse(stWk);
 				// This picks the first step of 6250, 5000, 3125 or 2500 that divides the frequency
 				// exactly. If none does, ia ends at 4 and rate stays 0.
@@ -240,10 +240,10 @@ namespace CE99 {
 					int iScJugde = 0;
 					string[] stArray = new string[2] { "", "" };
 					string stWk = "";
-					stWk = string.Format("{0:000.00000}", dtemp);
+					stWk = string.Format("{0:000.000000}", dtemp);
 					stWk = stWk.Replace(',', '.');
 					stArray = stWk.Split('.');
-					stWk = stArray[0] + stArray[1] + "0";
+					stWk = stArray[0] + stArray[1];
 					iScJugde = int.Parse(stWk);
 					for (ia = 0; ia < 4; ia++) {
 						// 計算

@@ -48,9 +48,9 @@ namespace CE99
 			// ラストプリセット memory[642]
 			dblData = StrTtoDoubleData(hardwareText2.Text);
 			// The text is scaled by 100 into a 16-bit word at 642. For example, 1.25 becomes 125.
-			// The cast truncates, so 1.257 also gives 125, and a value above 655.35 does not fit
-			// in the word.
-			wRetData = (UInt16)(dblData*100);
+			// The product is rounded, so 4.6 gives 460 and 1.257 gives 126, and a value above
+			// 655.35 does not fit in the word.
+			wRetData = (UInt16)Math.Round(dblData*100);
 			channelSettingForm.m_ceRomDataObj.Set2byteFlashData(642, 0, 16, wRetData);
 
 			// ローカル制御[629][0]*memory[629]:b0 

@@ -113,6 +113,9 @@ namespace CE99
                 "30 сек", "35 сек", EMERGENCYCOMBO4DEFAULTVALUE, "45 сек", "50 сек", "55 сек", "60 сек",
                 "65 сек", "70 сек", "75 сек", "80 сек" };
             emergencyCombo1 = AddCombo(p, 0, "Режим аварии", EMERGENCYCOMBO1DEFAULTVALUE, "Приоритетный канал", "Выбрать канал");
+            // the channel is chosen only in mode "Выбрать канал" (Constant.EMGTXSET), as datatoCommon sets it
+            emergencyCombo1.SelectedIndexChanged += (s, e) =>
+                emergencyCombo2.Enabled = emergencyCombo1.SelectedIndex == (int)Constant.EMGTXSET;
             emergencyCombo2 = AddCombo(p, 1, "Канал", EMERGENCYCOMBO2DEFAULTVALUE, " 2 Кан", " 3 Кан", " 4 Кан",
                 " 5 Кан", " 6 Кан", " 7 Кан", " 8 Кан", " 9 Кан", "10 Кан", "11 Кан", "12 Кан", "13 Кан",
                 "14 Кан", "15 Кан", "16 Кан");

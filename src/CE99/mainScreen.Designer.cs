@@ -499,6 +499,8 @@ namespace CE99
 
         private void fileDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // the rows fromDatatoFileData fills: without or with the five-tone area
+            channelSettingForm.fileDataForm.SetRowCount(FifeToneFlag ? 72 : 50);
             fromDatatoFileData();
             channelSettingForm.fileDataForm.Show();
         }

@@ -316,9 +316,13 @@ namespace CE99
 			}
 		}
 
-		// 2トーン基本編集
+		// 2トーン基本編集 (an emptied box keeps its unit, as toneTable_FinelValueCheck expects)
 		private void toneTableTextBox_TextChanged(object sender, EventArgs e)
 		{
+			if (((TextBox)sender).Text == "")
+			{
+				((TextBox)sender).Text = " Гц";
+			}
 			if (m_ToneCreatFlg)
 			{
 				m_blToneTable_NoSaveChangeFlg = true;

@@ -661,10 +661,10 @@ namespace CE99
                 if ((ChildName != null) && (ChildName != "-"))
                 {
                     // PrimaryNo is the one-based position of the name in PrimaryTBL, which has
-                    // nine entries. If the name is missing, the loop ends at 10. If the cell is
-                    // empty or "-", PrimaryNo stays 0. Either out-of-table value goes to
-                    // toneSystemList unchanged.
-                    for (PrimaryNo = 1; PrimaryNo < 10; PrimaryNo++)
+                    // eleven entries. If the name is missing, the loop ends one past the table. If
+                    // the cell is empty or "-", PrimaryNo stays 0. Either out-of-table value goes
+                    // to toneSystemList unchanged.
+                    for (PrimaryNo = 1; PrimaryNo <= PrimaryTBL.Length; PrimaryNo++)
                     {
                         if (ChildName == PrimaryTBL[PrimaryNo - 1])
                         {
@@ -739,7 +739,7 @@ namespace CE99
 
                     if ((ChildName != null) && (ChildName != "-"))
                     {
-                        for (PrimaryNo = 1; PrimaryNo < 10; PrimaryNo++)
+                        for (PrimaryNo = 1; PrimaryNo <= PrimaryTBL.Length; PrimaryNo++)
                         {
                             if (ChildName == PrimaryTBL[PrimaryNo - 1])
                             {

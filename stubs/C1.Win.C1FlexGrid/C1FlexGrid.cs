@@ -96,7 +96,7 @@ namespace C1.Win.C1FlexGrid
             set { m_width = value; m_grid.Changed(); }
         }
 
-        public string ComboList { get; set; }      // "a|b|c"
+        public string ComboList { get; set; }      // "a|b|c" picked from a list, "|a|b" typed or picked
     }
 
     public class RowCollection
@@ -396,7 +396,8 @@ namespace C1.Win.C1FlexGrid
             if (!string.IsNullOrEmpty(list))
             {
                 ComboBox cb = new ComboBox();
-                cb.Items.AddRange(list.Split('|'));
+                if (!list.StartsWith("|")) cb.DropDownStyle = ComboBoxStyle.DropDownList;
+                cb.Items.AddRange(list.TrimStart('|').Split('|'));
                 m_editor = cb;
             }
             else
@@ -420,7 +421,8 @@ namespace C1.Win.C1FlexGrid
             Controls.Add(m_editor);
             m_editor.Focus();
             if (m_editor is TextBox) ((TextBox)m_editor).SelectionStart = m_editor.Text.Length;
-            else ((ComboBox)m_editor).SelectionStart = m_editor.Text.Length;
+            else if (((ComboBox)m_editor).DropDownStyle != ComboBoxStyle.DropDownList)
+                ((ComboBox)m_editor).SelectionStart = m_editor.Text.Length;
         }
 
         private void EndEdit(bool commit, int r, int c, bool byKey)
@@ -429,6 +431,9 @@ namespace C1.Win.C1FlexGrid
             if (ed == null) return;
             m_editor = null;
             string text = ed.Text;
+            // a drop-down list left without an entry keeps the cell's value
+            ComboBox cb = ed as ComboBox;
+            if (cb != null && cb.DropDownStyle == ComboBoxStyle.DropDownList && cb.SelectedIndex < 0) commit = false;
             if (byKey) Focus();
             Controls.Remove(ed);
             ed.Dispose();

@@ -52,11 +52,12 @@ namespace Infragistics.Win.UltraWinDock
         public DockAreaPane ParentDocked { get { return IsVisible ? new DockAreaPane(this) : null; } }
         public DockAreaPane ParentFloating { get { return null; } }
 
-        // shows (adds) its tab and selects it
+        // shows (adds) its tab, selects it and moves the focus into its control
         public void Activate()
         {
             if (!IsVisible) m_tabs.TabPages.Add(m_page);
             m_tabs.SelectedTab = m_page;
+            Control.SelectNextControl(null, true, true, true, true);
         }
 
         internal void Hide()

@@ -80,6 +80,15 @@ namespace CE99.Tests
             Ui.Call(g, "OnDoubleClick", EventArgs.Empty);
         }
 
+        // What the grid's editor does with text typed into a cell and Enter.
+        static void TypeInto(C1FlexGrid g, int row, int col, string text)
+        {
+            DoubleClick(g, row, col);
+            TextBox editor = g.Controls.OfType<TextBox>().Single();
+            editor.Text = text;
+            Ui.Call(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+        }
+
         [Fact]
         public void OpeningADataFileFillsEveryPane()
         {
@@ -154,6 +163,25 @@ namespace CE99.Tests
         }
 
         [Fact]
+        public void MalformedFrequencyTypedInTheGridGoesBackAndSaveSucceeds()
+        {
+            string file = Ui.Image(Sample);
+            mainScreen m = Ui.Open(file);
+            C1FlexGrid g = m.channelSettingForm.channelSettingGrid;
+            TypeInto(g, 2, 3, "14x.5");
+            Assert.Equal(145.5, (double)g[2, 3], 6);
+            TypeInto(g, 2, 3, "146.5");
+            TypeInto(g, 2, 3, "abc");
+            Assert.Equal(146.5, (double)g[2, 3], 6);
+            Ui.Call(m, "SaveData", file);
+            m.Close();
+            mainScreen back = Ui.Open(file);
+            Assert.Equal(146.5, (double)back.channelSettingForm.channelSettingGrid[2, 3], 6);
+            back.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
         public void FileDataShowsTheImageInHex()
         {
             string file = Ui.Image(Sample);
@@ -164,8 +192,20 @@ namespace CE99.Tests
             Assert.Equal("02", hex[1, 1]);
             Assert.Equal("41", hex[1 + 629 / 16, 1 + 629 % 16]);
             Assert.Equal("--", hex[71, 4]);
+
+            // then an image without the five-tone area: only its rows, every byte its own
+            string small = Ui.Image(rom => { Sample(rom); rom.SetFlashData(0, 0, 8, 0x01); rom.SetFlashData(800, 0, 8, 0x55); });
+            Ui.Call(m, "OpenData", small);
+            Ui.Click(m, "fileDataToolStripMenuItem_Click");
+            byte[] bytes = File.ReadAllBytes(small);
+            Assert.Equal(50, hex.Rows.Count);
+            for (int a = 0; a < 49 * 16; a++)
+            {
+                Assert.Equal(a < 773 ? bytes[1024 + a].ToString("X2") : "--", hex[1 + a / 16, 1 + a % 16]);
+            }
             m.Close();
             File.Delete(file);
+            File.Delete(small);
         }
 
         [Fact]
@@ -243,6 +283,31 @@ namespace CE99.Tests
             Ui.Get<Button>(m, "toneSystemOKButton").PerformClick();
             Assert.Equal((3 << 4) | 0x08 | 0x04, Flash(m, 0x24A));
             m.Close();
+        }
+
+        [Fact]
+        public void ToneSystemPair10OpensItsListOnPair10()
+        {
+            string file = Ui.Image(rom => rom.SetFlashData(0x24A, 0, 8, (10 << 4) | 0x08));
+            mainScreen m = Ui.Open(file);
+            Pane(m, "dcp2ToneSystem");
+            C1FlexGrid g = Grid(m, "toneSystemGrid");
+            C1FlexGrid related = Ui.Get<C1FlexGrid>(m, "relatedItemGrid");
+            Action[] opens = { () => DoubleClick(g, 1, 1), () => Ui.Call(g, "OnKeyDown", new KeyEventArgs(Keys.Space)) };
+            foreach (Action open in opens)
+            {
+                int index = -1;
+                Ui.WithDialog<toneSystemList>(open, dlg =>
+                {
+                    index = Ui.List(dlg).SelectedIndex;
+                    Assert.Equal("Пара 10", related[1, 1]);
+                    Ui.Press(dlg, "OK");
+                });
+                Assert.Equal(10, index);
+                Assert.Equal("Пара 10", g[1, 1]);
+            }
+            m.Close();
+            File.Delete(file);
         }
 
         [Fact]
@@ -354,6 +419,25 @@ namespace CE99.Tests
             Ui.Call(back, "fiveToneSystem_PreviewKeyDown", sys, new PreviewKeyDownEventArgs(Keys.Escape));
             Assert.Equal(true, sys[2, 4]);
             back.Close();
+            File.Delete(file);
+        }
+
+        // The panes' Enter handlers point the help browser at their page.
+        [Fact]
+        public void FiveToneMenuItemsMoveTheFocusIntoTheirPane()
+        {
+            string file = Ui.Image(Sample);
+            mainScreen m = Ui.Open(file);
+            ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(m, "fiveToneToolStripMenuItem");
+            string[] grids = { "fiveToneSystemFlexGrid", "fiveToneDecodeFlexGrid" };
+            for (int i = 0; i < 2; i++)
+            {
+                bool entered = false;
+                Grid(m, grids[i]).Enter += delegate { entered = true; };
+                menu.DropDownItems[i].PerformClick();
+                Assert.True(entered, grids[i]);
+            }
+            m.Close();
             File.Delete(file);
         }
 

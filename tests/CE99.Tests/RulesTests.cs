@@ -43,6 +43,8 @@ namespace CE99.Tests
         [InlineData(4, "145.005", 0, 0, 1, 0, 29001)]
         [InlineData(3, "140", 1360, 1000, 0, 0, 24000)]
         [InlineData(3, "451.125", 4000, 500, 0, 1, 5844)]
+        [InlineData(3, "150.003125", 0, 0, 2, 0, 48001)]
+        [InlineData(4, "150.009375", 0, 0, 2, 0, 48003)]
         public void FrequencySplitsIntoStepAnd17BitCountAndBack(int col, string text, int band, int offset,
             int rate, int bit16, int word)
         {
@@ -166,6 +168,42 @@ namespace CE99.Tests
             });
         }
 
+        // Offset typed in MHz, stored at 642 in hundredths; 4.6 * 100 falls just below 460.
+        [Theory]
+        [InlineData("4.6", 460)]
+        [InlineData("0,29", 29)]
+        public void OffsetIsStoredInRoundedHundredths(string text, int word)
+        {
+            WithScreen(r => { }, (m, rom) =>
+            {
+                Ui.Get<TextBox>(m, "hardwareText2").Text = text;
+                Ui.Call(m, "commontoData");
+                Assert.Equal(word, rom.Get2byteFlashData(642, 0, 16));
+            });
+        }
+
+        // The emergency channel is chosen only in mode "Выбрать канал".
+        [Fact]
+        public void EmergencyChannelFollowsTheModeAndIsStored()
+        {
+            WithScreen(r => { }, (m, rom) =>
+            {
+                ComboBox mode = Ui.Get<ComboBox>(m, "emergencyCombo1"), channel = Ui.Get<ComboBox>(m, "emergencyCombo2");
+                Assert.False(channel.Enabled);
+                mode.Text = "Выбрать канал";
+                Assert.True(channel.Enabled);
+                channel.Text = " 7 Кан";
+                Ui.Get<Button>(m, "commonApplyButton").PerformClick();
+                Assert.Equal(6, rom.GetFlashData(24, 0, 8));
+                mode.Text = "Приоритетный канал";
+                Assert.False(channel.Enabled);
+
+                Ui.Call(m, "datatoCommon");
+                Assert.True(channel.Enabled);
+                Assert.Equal(" 7 Кан", channel.Text);
+            });
+        }
+
         // Down 400.0, up 420.0: clamped at or outside the edges, truncated in between.
         [Theory]
         [InlineData(395.0, 103, 100, 100)]
@@ -215,6 +253,7 @@ namespace CE99.Tests
 
         // Box 1 holds 1500.0 Hz (word 546 = 15000); rejected text falls back to it on OK.
         [Theory]
+        [InlineData("", "1500.0 Гц", 15000)]
         [InlineData(" Гц", "1500.0 Гц", 15000)]
         [InlineData(". Гц", "1500.0 Гц", 15000)]
         [InlineData(".5 Гц", "1500.0 Гц", 15000)]
