@@ -302,7 +302,7 @@ public class CERomData
         if (a_iFlashAddr <= 773)
         {
             // 범囲 Out 처 리 : サイズ 終端
-            if (((int)m_iFlashPage + 1) * m_iPageSize < a_iFlashAddr)
+            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr)
             {
                 return bData; // 255
             }
@@ -310,7 +310,7 @@ public class CERomData
         }
         else if (a_iFlashAddr < 800 && a_iFlashAddr > 773)
         {
-            if (((int)m_iSGSize) < (a_iFlashAddr - 774))
+            if (((int)m_iSGSize) <= (a_iFlashAddr - 774))
             {
                 return bData; // 255
             }
@@ -318,7 +318,7 @@ public class CERomData
         }
         else if (a_iFlashAddr >= 800 && a_iFlashAddr <= 1122)
         {
-            if (((int)m_iFifeToneSize) < (a_iFlashAddr - 800))
+            if (((int)m_iFifeToneSize) <= (a_iFlashAddr - 800))
             {
                 return bData; // 255
             }
@@ -369,7 +369,7 @@ public class CERomData
         }
 
         // 범囲 いOut 처 理: サイズ 終端
-        if (((int)m_iPageSize) < a_iStartAddr)
+        if (((int)m_iPageSize) <= a_iStartAddr)
         {
             return bData; // 255
         }
@@ -418,7 +418,7 @@ public class CERomData
         // the read step and the write-back step must keep to it.
         if (a_iFlashAddr <= 773)
         {
-            if (((int)m_iFlashPage + 1) * m_iPageSize < a_iFlashAddr)
+            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr)
             {
                 // Only the plain flash region is size-checked against the allocated image. The SG
                 // and five-tone regions are limited by the fixed address ranges below.
@@ -510,7 +510,7 @@ public class CERomData
         }
 
         // 범囲 Out처 : サイズ 終端
-        if (((int)m_iPageSize) < a_iStartAddr)
+        if (((int)m_iPageSize) <= a_iStartAddr)
         {
             return bRes; // 255
         }
@@ -564,7 +564,7 @@ public class CERomData
         if (a_iFlashAddr <= 773)
         {
             // 범囲Out 사양 : サイズ 終端
-            if (((int)m_iFlashPage + 1) * m_iPageSize < a_iFlashAddr)
+            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr + 1)
             {
                 return shData; // FFFF
             }
@@ -572,18 +572,19 @@ public class CERomData
 
         // Each word is big-endian: the byte at the given address is the high byte and the next
         // address is the low byte. In the SG and five-tone areas the next byte sits at offset -773
-        // or -799, which is one past the -774 or -800 used for the high byte.
+        // or -799, which is one past the -774 or -800 used for the high byte, so a word starting
+        // at the last byte of an area (799, 1122) is refused.
         if (a_iFlashAddr <= 773)
         {
             bHigh = m_bFlash[a_iFlashAddr];
             bLow = m_bFlash[a_iFlashAddr + 1];
         }
-        else if (a_iFlashAddr >= 774 && a_iFlashAddr <= 799)
+        else if (a_iFlashAddr >= 774 && a_iFlashAddr < 799)
         {
             bHigh = m_bSGData[a_iFlashAddr - 774];
             bLow = m_bSGData[a_iFlashAddr - 773];
         }
-        else if (a_iFlashAddr >= 800 && a_iFlashAddr <= 1122)
+        else if (a_iFlashAddr >= 800 && a_iFlashAddr < 1122)
         {
             bHigh = m_bFiveTone[a_iFlashAddr - 800];
             bLow = m_bFiveTone[a_iFlashAddr - 799];
@@ -639,7 +640,7 @@ public class CERomData
         }
 
         // 범囲 Out 小理 : サイズ 終端
-        if (((int)m_iPageSize) < a_iStartAddr)
+        if (((int)m_iPageSize) <= a_iStartAddr + 1)
         {
             return shData; // FF
         }
@@ -693,7 +694,7 @@ public class CERomData
         if (a_iFlashAddr <= 773)
         {
             // 범囲 Out 처 ヨ : サイズ 終 端
-            if (((int)m_iFlashPage + 1) * m_iPageSize < a_iFlashAddr)
+            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr + 1)
             {
                 return bRes; // -1
             }
@@ -703,17 +704,18 @@ public class CERomData
         {
             bFlashByte = m_bFlash[a_iFlashAddr];
         }
-        else if (a_iFlashAddr >= 774 && a_iFlashAddr <= 799)
+        else if (a_iFlashAddr >= 774 && a_iFlashAddr < 799)
         {
             bFlashByte = m_bSGData[a_iFlashAddr - 774];
         }
-        else if (a_iFlashAddr >= 800 && a_iFlashAddr <= 1122)
+        else if (a_iFlashAddr >= 800 && a_iFlashAddr < 1122)
         {
             bFlashByte = m_bFiveTone[a_iFlashAddr - 800];
         }
         else
         {
-            // Addresses outside every region return false before any byte is read or written.
+            // Addresses outside every region, or at the last byte of the SG or five-tone area,
+            // return false before any byte is read or written.
             return bRes;
         }
 
@@ -818,7 +820,7 @@ public class CERomData
         }
 
         // 범 囲 Out 小理 : サ イ ズ 終端
-        if (((int)m_iPageSize) < a_iStartAddr)
+        if (((int)m_iPageSize) <= a_iStartAddr + 1)
         {
             return bRes; // -1
         }
@@ -876,7 +878,7 @@ public class CERomData
 
         // Address 取 得
         // 범 囲 Out 처 : サイズ 終端
-        if (((int)m_iSGSize) < a_iSGAddr)
+        if (((int)m_iSGSize) <= a_iSGAddr)
         {
             return bData; // 255
         }
@@ -985,7 +987,7 @@ public class CERomData
 
         // Address 取 得
         // 범 囲 Out 처 理 : サイズ 終端
-        if (((int)m_iSGSize) < a_iSGAddr)
+        if (((int)m_iSGSize) <= a_iSGAddr)
         {
             return bRes; // false
         }

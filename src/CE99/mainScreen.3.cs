@@ -535,12 +535,12 @@ namespace CE99 {
 			int fileDataGridLen = 0;
 			int nowlen = 0;
 
-			// The dump length depends on the mode: 773 bytes without five-tone and 1123 bytes with
-			// it. Rows have 16 cells each, so 49 rows (784 cells) and 71 rows (1136 cells) leave
-			// trailing cells shown as "--".
+			// The dump length depends on the mode: 774 bytes (addresses 0 to 773) without five-tone
+			// and 1123 bytes with it. Rows have 16 cells each, so 49 rows (784 cells) and 71 rows
+			// (1136 cells) leave trailing cells shown as "--".
 			if (FifeToneFlag == false) {
 				fileDataGridLen = 50;
-				nowlen = 773;
+				nowlen = 774;
 			} else {
 				fileDataGridLen = 72;
 				nowlen = 1123;

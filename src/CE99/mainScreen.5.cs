@@ -724,9 +724,9 @@ namespace CE99
 			
 			// アラート音メッセージ[621-628]
 			strData = emergencyText1.Text;
-			// String.Trim returns a new string, so this line does not change strData. Only the
-			// first 8 bytes of bRet are written, to 621 through 628.
-			strData.Trim();
+			// The text is trimmed before it is encoded. Only the first 8 bytes of bRet are written,
+			// to 621 through 628.
+			strData = strData.Trim();
 			StrToCode(strData, ref bRet);
 			for(j=0; j<8; j++)
 			{
@@ -946,52 +946,82 @@ namespace CE99
 			// ID[memory768:769]
 			strData = marketingText1.Text;
 			// The ID text is read as two hex bytes, so "1A2B" stores 0x1A at 768 and 0x2B at 769.
-			// Text shorter than 4 characters makes Substring throw.
-			strTmp1 = strData.Substring(0, 2);
-			bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
-			channelSettingForm.m_ceRomDataObj.SetFlashData(768, 0, 8, (Byte)bRetData);
-			
-			strTmp1 = strData.Substring(2, 2);
-			bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
-			channelSettingForm.m_ceRomDataObj.SetFlashData(769, 0, 8, (Byte)bRetData);
+			// Text shorter than 4 characters or not hex stops at the first bad pair (a good first
+			// pair is still stored), and the box then shows the stored ID.
+			try
+			{
+				strTmp1 = strData.Substring(0, 2);
+				bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(768, 0, 8, (Byte)bRetData);
+				
+				strTmp1 = strData.Substring(2, 2);
+				bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(769, 0, 8, (Byte)bRetData);
+			}
+			catch (System.SystemException)
+			{
+				marketingText1.Text = String.Format( "{0:X2}{1:X2}", channelSettingForm.m_ceRomDataObj.GetFlashData(768, 0, 8),
+					channelSettingForm.m_ceRomDataObj.GetFlashData(769, 0, 8) );
+			}
 
 			// シリアル[memory770:773]
 			strData = marketingText2.Text;
 			// The first character becomes the high nibble. SerialNumSetData supplies the low
-			// nibble from the second character, and the result is stored at 770.
-			strTmp1 = strData.Substring(0, 1);
-			bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
-			bRetData <<= 4;
-			strTmp1 = strData.Substring(1, 1);
-			r = SerialNumSetData(strTmp1);
-			bRetData  = (Byte)(bRetData | r);
-			channelSettingForm.m_ceRomDataObj.SetFlashData(770, 0, 8, (Byte)bRetData);
-			
-			// Characters 2 to 7 form three hex bytes. They are written to 771, 773 and 772, in
-			// that order.
-			for(j=0; j<3; j++)
+			// nibble from the second character, and the result is stored at 770. Text too short
+			// or not hex stops at the first bad part, and the box shows the stored serial, like
+			// the ID above.
+			try
 			{
-				strTmp1 = strData.Substring(j*2+2, 2);
+				strTmp1 = strData.Substring(0, 1);
 				bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
-				switch(j)
+				bRetData <<= 4;
+				strTmp1 = strData.Substring(1, 1);
+				r = SerialNumSetData(strTmp1);
+				bRetData  = (Byte)(bRetData | r);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(770, 0, 8, (Byte)bRetData);
+				
+				// Characters 2 to 7 form three hex bytes. They are written to 771, 773 and 772, in
+				// that order.
+				for(j=0; j<3; j++)
 				{
-				  case(0):
-					channelSettingForm.m_ceRomDataObj.SetFlashData(770+(j+1), 0, 8, (Byte)bRetData);
-					break;
-				  case(1):
-					channelSettingForm.m_ceRomDataObj.SetFlashData(773, 0, 8, (Byte)bRetData);
-					break;
-				  case(2):
-					channelSettingForm.m_ceRomDataObj.SetFlashData(772, 0, 8, (Byte)bRetData);
-					break;
+					strTmp1 = strData.Substring(j*2+2, 2);
+					bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
+					switch(j)
+					{
+					  case(0):
+						channelSettingForm.m_ceRomDataObj.SetFlashData(770+(j+1), 0, 8, (Byte)bRetData);
+						break;
+					  case(1):
+						channelSettingForm.m_ceRomDataObj.SetFlashData(773, 0, 8, (Byte)bRetData);
+						break;
+					  case(2):
+						channelSettingForm.m_ceRomDataObj.SetFlashData(772, 0, 8, (Byte)bRetData);
+						break;
+					}
 				}
+			}
+			catch (System.SystemException)
+			{
+				for(j=0; j<4; j++)
+				{
+					bRet[j] = channelSettingForm.m_ceRomDataObj.GetFlashData(770+j, 0, 8);
+				}
+				marketingText2.Text = GetStrSerialNum(bRet);
 			}
 			
 			// MKT[memory5]-バージョン-D
 			strTmp1 = marketingText3.Text;
-			// int.Parse throws on non-numeric text. The value is truncated to its low byte, so 300
-			// stores 44.
-			i = int.Parse(marketingText3.Text);
+			// Non-numeric text keeps the stored version, which the box shows again. The value is
+			// truncated to its low byte, so 300 stores 44.
+			try
+			{
+				i = int.Parse(marketingText3.Text);
+			}
+			catch(System.Exception)
+			{
+				i = channelSettingForm.m_ceRomDataObj.GetFlashData(5, 0, 8);
+				marketingText3.Text = i.ToString();
+			}
 			bRetData = (Byte)i;
 			channelSettingForm.m_ceRomDataObj.SetFlashData(5, 0, 8, bRetData);
 			

@@ -224,6 +224,7 @@ namespace CE99
                         FIVETONESYSTEM_STR_TONEFORMAT, m);
                     f.ShowDialog();
                     int p_no = f.fiveToneList_GetList();
+                    f.Dispose();
                     // The cell is rewritten only when the dialog returns a different index, so
                     // reselecting the same entry does not raise CellChanged.
                     if (m != p_no)
@@ -245,6 +246,7 @@ namespace CE99
                         FIVETONESYSTEM_STR_COD_POPUP, m);
                     f.ShowDialog();
                     p_no = f.fiveToneList_GetList();
+                    f.Dispose();
                     if (m != p_no)
                     {
                         fg[row, col] = fiveTone_GetString(FIVETONESYSTEM_STR_COD, p_no);
@@ -432,6 +434,7 @@ namespace CE99
 
             f.ShowDialog();
             no = f.fiveToneList_GetList();
+            f.Dispose();
             // The dialog returns a position in the filtered list, so it is mapped back through
             // listView to the stored code value (0..22).
             return (listView[no].def);

@@ -156,9 +156,9 @@ namespace CE99
         {
             if (m_blToneTable_NoSaveChangeFlg)
             {
-                // Apply stores data and updates the fallback values but, unlike OK, does not run
-                // toneTable_FinelValueCheck. Unchecked text is stored as typed and becomes the new
-                // default.
+                // Apply checks, stores and updates the fallback values as OK does, so only
+                // range-checked text is stored and becomes the new default.
+                toneTable_FinelValueCheck();
                 TwoToneTBLToData();
                 m_strTextBox1_Default = toneTableTextBox1.Text;
                 m_strTextBox2_Default = toneTableTextBox2.Text;
@@ -692,6 +692,7 @@ namespace CE99
                 {
                     toneSystemGrid[aRange.TopRow, aRange.LeftCol] = TSWnd.m_strValBuf;
                 }
+                TSWnd.Dispose();
             }
             else
             {
@@ -763,6 +764,7 @@ namespace CE99
                     {
                         toneSystemGrid[aRange.TopRow, aRange.LeftCol] = TSWnd.m_strValBuf;
                     }
+                    TSWnd.Dispose();
                 }
                 else
                 {

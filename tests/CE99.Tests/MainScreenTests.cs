@@ -201,7 +201,7 @@ namespace CE99.Tests
             Assert.Equal(50, hex.Rows.Count);
             for (int a = 0; a < 49 * 16; a++)
             {
-                Assert.Equal(a < 773 ? bytes[1024 + a].ToString("X2") : "--", hex[1 + a / 16, 1 + a % 16]);
+                Assert.Equal(a < 774 ? bytes[1024 + a].ToString("X2") : "--", hex[1 + a / 16, 1 + a % 16]);
             }
             m.Close();
             File.Delete(file);
@@ -234,6 +234,17 @@ namespace CE99.Tests
             Assert.Equal(0x37, Flash(m, 25));
             Assert.Equal(11, Flash(m, 24));
             Assert.Equal(1, Ui.Rom(m).GetFlashData(13, 6, 2));
+
+            // text that does not parse keeps its stored bytes, is shown again and stops nothing after it
+            Text(m, "marketingText1").Text = "1Z";
+            Text(m, "marketingText2").Text = "5B1";
+            Text(m, "marketingText3").Text = "v2";
+            Text(m, "passwordText1").Text = "123456";
+            apply.PerformClick();
+            Assert.Equal("0000", Text(m, "marketingText1").Text);
+            Assert.Equal("5B000000", Text(m, "marketingText2").Text);
+            Assert.Equal("0", Text(m, "marketingText3").Text);
+            Assert.Equal(new byte[] { 0x12, 0x34, 0x56 }, new[] { Flash(m, 765), Flash(m, 766), Flash(m, 767) });
             m.Close();
             File.Delete(file);
         }
@@ -257,6 +268,13 @@ namespace CE99.Tests
             box1.Text = "2000";
             box1.Focus();
             Ui.Get<Button>(m, "toneTableCancelButton").PerformClick();
+            Assert.Equal("1500.5 Гц", box1.Text);
+            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
+
+            // Apply checks as OK does: bad text goes back and the stored value stays
+            Pane(m, "dcp2ToneTable");
+            box1.Text = "abc";
+            Ui.Get<Button>(m, "toneTableApplyButton").PerformClick();
             Assert.Equal("1500.5 Гц", box1.Text);
             Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
             m.Close();

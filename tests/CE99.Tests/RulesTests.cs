@@ -366,6 +366,21 @@ namespace CE99.Tests
             Assert.All(new[] { rom.m_bFlash, rom.m_bSGData, rom.m_bFiveTone }, a => Assert.All(a, b => Assert.Equal(0, b)));
         }
 
+        // A byte or word addressed by page stays inside that page: page 0 would spill into page 1,
+        // the last page past the image.
+        [Fact]
+        public void PageWritesPastThePageEndAreRefused()
+        {
+            CERomData rom = new CERomData(511, 3, 256, 26, 323);
+            Assert.False(rom.SetFlashDataPage(0, 256, 0, 8, 1));
+            Assert.False(rom.SetFlashDataPage(3, 256, 0, 8, 1));
+            Assert.False(rom.Set2byteFlashDataPage(0, 255, 0, 16, 0x0101));
+            Assert.False(rom.Set2byteFlashDataPage(3, 255, 0, 16, 0x0101));
+            Assert.All(rom.m_bFlash, b => Assert.Equal(0, b));
+            Assert.True(rom.Set2byteFlashDataPage(3, 254, 0, 16, 0x1234));
+            Assert.Equal(0x34, rom.m_bFlash[1023]);
+        }
+
         // Sign-magnitude byte; "+" only for results above zero.
         [Theory]
         [InlineData(40, 0, "+40 dBuV(EMF)")]
