@@ -239,7 +239,7 @@ public class CERomData
         // 可変 변수초기화.
         bool bRes = false;
         ushort shEepByte = 0x0000;
-        byte bLow = 0x00, bHigh = 0x00;
+        byte bHigh = 0x00;
         ushort shMask = 0x0000;
         ushort shInMask = 0x0000;
         ushort shTemp = 0x0001;
@@ -275,8 +275,8 @@ public class CERomData
         shEepByte |= (ushort)(a_shData << a_iStartBit);
 
         //Low High 처리
-        bLow = (byte)((shEepByte & 0xFF00) >> 8);
-        m_bEeprom[iAddr] = bLow;
+        bHigh = (byte)((shEepByte & 0xFF00) >> 8);
+        m_bEeprom[iAddr] = bHigh;
         m_bEeprom[iAddr + 1] = (byte)(shEepByte & 0x00FF);
 
         bRes = true;
@@ -688,7 +688,7 @@ public class CERomData
         ushort shMask = 0x0000;
         ushort shInMask = 0x0000;
         ushort shTemp = 0x0001;
-        byte bHigh = 0x00, bLow = 0x00;
+        byte bHigh = 0x00;
 
         // Address 취 득
         if (a_iFlashAddr <= 773)
@@ -758,21 +758,21 @@ public class CERomData
         shFlashByte |= (ushort)(a_ushData << a_iStartBit);
 
         //HighLow 처리
-        bLow = (byte)((shFlashByte & 0xFF00) >> 8);
+        bHigh = (byte)((shFlashByte & 0xFF00) >> 8);
 
         // The two halves are written back through the same three-way address map used to read
         // them.
         if (a_iFlashAddr <= 773)
         {
-            m_bFlash[a_iFlashAddr] = bLow;
+            m_bFlash[a_iFlashAddr] = bHigh;
         }
         else if (a_iFlashAddr >= 774 && a_iFlashAddr <= 799)
         {
-            m_bSGData[a_iFlashAddr - 774] = bLow;
+            m_bSGData[a_iFlashAddr - 774] = bHigh;
         }
         else if (a_iFlashAddr >= 800 && a_iFlashAddr <= 1122)
         {
-            m_bFiveTone[a_iFlashAddr - 800] = bLow;
+            m_bFiveTone[a_iFlashAddr - 800] = bHigh;
         }
 
         if (a_iFlashAddr <= 773)
@@ -810,7 +810,7 @@ public class CERomData
         ushort shMask = 0x0000;
         ushort shInMask = 0x0000;
         ushort shTemp = 0x0001;
-        byte bHigh = 0x00, bLow = 0x00;
+        byte bHigh = 0x00;
         int iAddr = 0;
 
         // 범 囲 Out 寺 : PAGE 終端
@@ -851,8 +851,8 @@ public class CERomData
         shFlashByte |= (ushort)(a_ushData << a_iStartBit);
 
         //HighLow 처理
-        bLow = (byte)((shFlashByte & 0xFF00) >> 8);
-        m_bFlash[iAddr] = bLow;
+        bHigh = (byte)((shFlashByte & 0xFF00) >> 8);
+        m_bFlash[iAddr] = bHigh;
         m_bFlash[iAddr + 1] = (byte)(shFlashByte & 0x00FF);
 
         bRes = true;

@@ -126,9 +126,10 @@ namespace CE99
 		public const string KEYFUNCTIONCOMBO3DEFAULTVALUE	= "Монитор";		// PF_MONITOR
 		public const string MISCELLANEOUSCOMBO8DEFAULTVALUE	= "Внутренний микр";	// code 0 (1 "Внешний микр")
 
-		// Tone table words from here (0x222); columns 13/14 of the channel rows at 30 + 32*(i-2).
-		public const int TONEAREAHEIGHT = 0x222;
-		public const int COMMONTABPANELHEIGHTDIF = 30;
+		// Tone table words from here (0x222); the pause/priority byte (columns 13/14) of channel row i
+		// at CHANNELPAUSEADDRESS + 32*(i-2).
+		public const int TONETABLEADDRESS = 0x222;
+		public const int CHANNELPAUSEADDRESS = 30;
 
 		// Two-tone primary names, indexed by the stored code 0..10.
 		public static readonly string[] st_PrimaryTBL = {

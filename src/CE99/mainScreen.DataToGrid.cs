@@ -40,10 +40,10 @@ namespace CE99
             /////////// 未データの表示切替え＆初期値表示＆範囲外エラー
             i = 0;
             // The tone table is twenty 16-bit entries, two bytes apart, starting at
-            // TONEAREAHEIGHT.
+            // TONETABLEADDRESS.
             while (i < 20)
             {
-                sData[i] = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(mainScreen.TONEAREAHEIGHT + i * 2, 0, 16);
+                sData[i] = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(mainScreen.TONETABLEADDRESS + i * 2, 0, 16);
                 i++;
             }
 
@@ -441,8 +441,8 @@ namespace CE99
             String strValue;
             byte dValue;
             double dblowerValue;
-            ushort wDeviation;
-            double[] dblpara = {0.00625, 0.005, 0.003125, 0.0025, 0.00625};
+            ushort wBand;
+            double[] dblArrStepValue = {0.00625, 0.005, 0.003125, 0.0025, 0.00625};
             ushort TXLowerVol;
             byte TXLowerSig;
             byte TXLowerPara;
@@ -455,7 +455,7 @@ namespace CE99
             // field (0 to 3, always inside the five-entry table). For example sig 0, vol 21440 and
             // step index 0 give 21440 × 0.00625 = 134.0, which selects band 0. A value outside all
             // four windows also falls back to band 0.
-            TXLowerRef = (double)((TXLowerSig * 65536) + (double)TXLowerVol) * dblpara[TXLowerPara];
+            TXLowerRef = (double)((TXLowerSig * 65536) + (double)TXLowerVol) * dblArrStepValue[TXLowerPara];
             
             //CE99の仕様では送信はチャンネル毎には指定出来ず、LOWERがTX、UPPERがRXの下限出力に割り当てられている。
             if (134 <= TXLowerRef && TXLowerRef <= 134.1)
@@ -474,7 +474,7 @@ namespace CE99
             temp = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(0x27E, 0, 16) / 10;
             // Integer division drops the last digit. A stored 2999 becomes 299 and takes the
             // subtracting branch below, while 3000 becomes 300 and adds the offset.
-            wDeviation = (ushort)temp;
+            wBand = (ushort)temp;
             temp = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(0x282, 0, 16);
             // The offset is kept in hundredths; a stored 4500 gives 45.0.
             dblowerValue = Double.Parse(temp.ToString());
@@ -548,9 +548,9 @@ namespace CE99
                     temp = wValue;
 
                 // The receive cell is the step count times the channel's step size. The offset is
-                // subtracted when the deviation value is under 300 and added otherwise. Step
+                // subtracted when the band value is under 300 and added otherwise. Step
                 // selector 3 and anything above it use 0.0025.
-                if (wDeviation < 300)
+                if (wBand < 300)
                 {
                     if (bcndwk == 0)
                         channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.00625) - dblowerValue;
@@ -815,7 +815,7 @@ namespace CE99
             i = 2;
             while (i < 18)
             {
-                value = channelSettingForm.m_ceRomDataObj.GetFlashData(COMMONTABPANELHEIGHTDIF + 32 * (i - 2), 4, 4);
+                value = channelSettingForm.m_ceRomDataObj.GetFlashData(CHANNELPAUSEADDRESS + 32 * (i - 2), 4, 4);
                 // The four-bit field shows as a number from 0 to 15.
                 channelSettingForm.channelSettingGrid[i, 13] = value.ToString();
                 i++;
@@ -825,7 +825,7 @@ namespace CE99
             i = 2;
             while (i < 18)
             {
-                value = channelSettingForm.m_ceRomDataObj.GetFlashData(COMMONTABPANELHEIGHTDIF + 32 * (i - 2), 0, 1);
+                value = channelSettingForm.m_ceRomDataObj.GetFlashData(CHANNELPAUSEADDRESS + 32 * (i - 2), 0, 1);
                 if (value == 1)		// bit0=1 SET
                 {
                     channelSettingForm.m_blCheckBoxFlg[i, 14] = true;

@@ -122,7 +122,7 @@ namespace CE99 {
 			int iData = 0;
 			int iData1 = 0;
 			int iData2 = 0;
-			double[] SCRAMBLESYNCHRONOUSFREQUENCY = { 6.25E-3, 5.0E-3, 3.125E-3, 2.5E-3, 6.25E-3 };
+			double[] dblArrStepValue = { 6.25E-3, 5.0E-3, 3.125E-3, 2.5E-3, 6.25E-3 };
 
 			// 帯域
 			// ここだけ、Menu.BandMinを読む
@@ -203,7 +203,7 @@ namespace CE99 {
 				// exactly. If none does, ia ends at 4 and rate stays 0.
 				for (ia = 0; ia < 4; ia++) {
 					// 計算
-					iBanJugde = (int)(SCRAMBLESYNCHRONOUSFREQUENCY[ia] * 1000000);
+					iBanJugde = (int)(dblArrStepValue[ia] * 1000000);
 					if ((iScJugde % (iBanJugde)) == 0) {
 						rate = ia;
 						break;
@@ -211,7 +211,7 @@ namespace CE99 {
 				}
 				// When no step matched, ia is 4 here, which is why the table has a fifth entry
 				// equal to the first. For example 451125000 / 6250 = 72180.
-				iScJugde = (int)(iScJugde / (SCRAMBLESYNCHRONOUSFREQUENCY[ia] * 1000000));
+				iScJugde = (int)(iScJugde / (dblArrStepValue[ia] * 1000000));
 				// The step count needs 17 bits. Bit 1 of byte 28 holds bit 16 and the word at
 				// offset 36 holds the low 16 bits. For example 72180 sets the flag and stores
 				// 6644.
@@ -247,13 +247,13 @@ namespace CE99 {
 					iScJugde = int.Parse(stWk);
 					for (ia = 0; ia < 4; ia++) {
 						// 計算
-						iBanJugde = (int)(SCRAMBLESYNCHRONOUSFREQUENCY[ia] * 1000000);
+						iBanJugde = (int)(dblArrStepValue[ia] * 1000000);
 						if ((iScJugde % (iBanJugde)) == 0) {
 							rate = ia;
 							break;
 						}
 					}
-					iScJugde = (int)(iScJugde / (SCRAMBLESYNCHRONOUSFREQUENCY[ia] * 1000000));
+					iScJugde = (int)(iScJugde / (dblArrStepValue[ia] * 1000000));
 					if (iScJugde >= 65536) {
 						// Same 17-bit split as for Tx. Here bit 0 of byte 28 holds bit 16 and
 						// offset 38 holds the low word.
@@ -442,15 +442,15 @@ namespace CE99 {
 				// The value goes into a 4-bit field, so only 0 to 15 are kept.
 				iData = int.Parse(channelSettingForm.channelSettingGrid[i, 13].ToString());
 				byData = (byte)iData;
-				channelSettingForm.m_ceRomDataObj.SetFlashData((30 + (i-2) * 32), 4, 4, byData);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((CHANNELPAUSEADDRESS + (i-2) * 32), 4, 4, byData);
 			}
 			for (i = 2; i < 18; i++) {
 				if (channelSettingForm.m_blCheckBoxFlg[i,14] ) {
 					// Priority
-					channelSettingForm.m_ceRomDataObj.SetFlashData((30 + (32 * (i - 2))), 0, 1, 1);
+					channelSettingForm.m_ceRomDataObj.SetFlashData((CHANNELPAUSEADDRESS + (32 * (i - 2))), 0, 1, 1);
 				} else {
 					// Normal
-					channelSettingForm.m_ceRomDataObj.SetFlashData((30 + (32 * (i - 2))), 0, 1, 0);
+					channelSettingForm.m_ceRomDataObj.SetFlashData((CHANNELPAUSEADDRESS + (32 * (i - 2))), 0, 1, 0);
 				}
 			}
 			// BCLO/BTLO

@@ -84,7 +84,7 @@ namespace CE99
 
 			for (int i = 0; i < 20; i++)
 			{
-				channelSettingForm.m_ceRomDataObj.Set2byteFlashData(mainScreen.TONEAREAHEIGHT + i * 2, 0, 16,
+				channelSettingForm.m_ceRomDataObj.Set2byteFlashData(mainScreen.TONETABLEADDRESS + i * 2, 0, 16,
 					StrTrimData(tb[i / 2 + (i % 2) * 10].Text));
 			}
 		}

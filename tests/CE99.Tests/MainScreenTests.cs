@@ -33,9 +33,9 @@ namespace CE99.Tests
             rom.SetFlashData(25, 0, 8, 0x37);
             for (int i = 0; i < 20; i++)
             {
-                rom.Set2byteFlashData(mainScreen.TONEAREAHEIGHT + 2 * i, 0, 16, (ushort)(10000 + i));
+                rom.Set2byteFlashData(mainScreen.TONETABLEADDRESS + 2 * i, 0, 16, (ushort)(10000 + i));
             }
-            rom.Set2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16, 15005);
+            rom.Set2byteFlashData(mainScreen.TONETABLEADDRESS, 0, 16, 15005);
             rom.SetFlashData(602, 0, 8, 2);
             rom.SetFlashData(603, 0, 8, (byte)'7');
             rom.SetFlashData(802, 0, 8, 0x24);
@@ -259,7 +259,7 @@ namespace CE99.Tests
             box2.Text = " Гц";
             Assert.Equal(mainScreen.TONETABLE_TITLE_CHECK, Ui.Get<DockableControlPane>(m, "dcp2ToneTable").TextTab);
             Ui.Get<Button>(m, "toneTableOKButton").PerformClick();
-            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
+            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONETABLEADDRESS, 0, 16));
             Assert.Equal("1500.5 Гц", box1.Text);
             Assert.Equal("288.5 Гц", box2.Text);
             Assert.False(Ui.Get<DockableControlPane>(m, "dcp2ToneTable").IsVisible);
@@ -269,14 +269,14 @@ namespace CE99.Tests
             box1.Focus();
             Ui.Get<Button>(m, "toneTableCancelButton").PerformClick();
             Assert.Equal("1500.5 Гц", box1.Text);
-            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
+            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONETABLEADDRESS, 0, 16));
 
             // Apply checks as OK does: bad text goes back and the stored value stays
             Pane(m, "dcp2ToneTable");
             box1.Text = "abc";
             Ui.Get<Button>(m, "toneTableApplyButton").PerformClick();
             Assert.Equal("1500.5 Гц", box1.Text);
-            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
+            Assert.Equal(15005, Ui.Rom(m).Get2byteFlashData(mainScreen.TONETABLEADDRESS, 0, 16));
             m.Close();
         }
 

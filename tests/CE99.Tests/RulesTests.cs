@@ -265,7 +265,7 @@ namespace CE99.Tests
         [InlineData("3000 Гц", "3000.0 Гц", 30000)]
         public void ToneTableOkRejectsBadTextToTheLastStoredValue(string typed, string shown, int word)
         {
-            WithScreen(r => r.Set2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16, 15000), (m, rom) =>
+            WithScreen(r => r.Set2byteFlashData(mainScreen.TONETABLEADDRESS, 0, 16, 15000), (m, rom) =>
             {
                 TextBox box = Ui.Get<TextBox>(m, "toneTableTextBox1");
                 Assert.Equal("1500.0 Гц", box.Text);
@@ -273,7 +273,7 @@ namespace CE99.Tests
                 Assert.True(Ui.Get<bool>(m, "m_blToneTable_NoSaveChangeFlg"));
                 Ui.Click(m, "toneTableOK_Click");
                 Assert.Equal(shown, box.Text);
-                Assert.Equal(word, rom.Get2byteFlashData(mainScreen.TONEAREAHEIGHT, 0, 16));
+                Assert.Equal(word, rom.Get2byteFlashData(mainScreen.TONETABLEADDRESS, 0, 16));
             });
         }
 
