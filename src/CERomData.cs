@@ -85,7 +85,7 @@ public class CERomData
         int iAddr = 0;
 
         // Address 范囲Out 始端 終端
-        if (((int)m_iEepWord) < a_iEepAddr)
+        if (m_iEepWord < a_iEepAddr)
         {
             return bData; // 255
         }
@@ -135,7 +135,7 @@ public class CERomData
         int iAddr = 0;
 
         // Address 범 囲 Out 처 리(始 端,終 端)
-        if (((int)m_iEepWord) < a_iEepAddr)
+        if (m_iEepWord < a_iEepAddr)
         {
             return shData; // FFFF
         }
@@ -186,7 +186,7 @@ public class CERomData
         int iAddr = 0;
 
         // Address 范囲Out 始端 終端
-        if (((int)m_iEepWord) < a_iEepAddr)
+        if (m_iEepWord < a_iEepAddr)
         {
             return bRes; // 255
         }
@@ -246,7 +246,7 @@ public class CERomData
         int iAddr = 0;
 
         // Address 범囲Out 始端終端
-        if (((int)m_iEepWord) < a_iEepAddr)
+        if (m_iEepWord < a_iEepAddr)
         {
             return bRes; // 255
         }
@@ -302,7 +302,7 @@ public class CERomData
         if (a_iFlashAddr <= 773)
         {
             // 범囲 Out 처 리 : サイズ 終端
-            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr)
+            if ((m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr)
             {
                 return bData; // 255
             }
@@ -310,7 +310,7 @@ public class CERomData
         }
         else if (a_iFlashAddr < 800 && a_iFlashAddr > 773)
         {
-            if (((int)m_iSGSize) <= (a_iFlashAddr - 774))
+            if (m_iSGSize <= (a_iFlashAddr - 774))
             {
                 return bData; // 255
             }
@@ -318,7 +318,7 @@ public class CERomData
         }
         else if (a_iFlashAddr >= 800 && a_iFlashAddr <= 1122)
         {
-            if (((int)m_iFifeToneSize) <= (a_iFlashAddr - 800))
+            if (m_iFifeToneSize <= (a_iFlashAddr - 800))
             {
                 return bData; // 255
             }
@@ -363,13 +363,13 @@ public class CERomData
         int iAddr = 0;
 
         // 범囲 いOut 처 理: PAGE 終 端
-        if (((int)m_iFlashPage) < a_iPage)
+        if (m_iFlashPage < a_iPage)
         {
             return bData; // 255
         }
 
         // 범囲 いOut 처 理: サイズ 終端
-        if (((int)m_iPageSize) <= a_iStartAddr)
+        if (m_iPageSize <= a_iStartAddr)
         {
             return bData; // 255
         }
@@ -418,7 +418,7 @@ public class CERomData
         // the read step and the write-back step must keep to it.
         if (a_iFlashAddr <= 773)
         {
-            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr)
+            if ((m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr)
             {
                 // Only the plain flash region is size-checked against the allocated image. The SG
                 // and five-tone regions are limited by the fixed address ranges below.
@@ -502,7 +502,7 @@ public class CERomData
         int iAddr = 0;
 
         // 범囲Out처 : PAGE 終端
-        if (((int)m_iFlashPage) < a_iPage)
+        if (m_iFlashPage < a_iPage)
         {
             // Page numbers above the last page given at construction are rejected, and no byte
             // changes.
@@ -510,7 +510,7 @@ public class CERomData
         }
 
         // 범囲 Out처 : サイズ 終端
-        if (((int)m_iPageSize) <= a_iStartAddr)
+        if (m_iPageSize <= a_iStartAddr)
         {
             return bRes; // 255
         }
@@ -564,7 +564,7 @@ public class CERomData
         if (a_iFlashAddr <= 773)
         {
             // 범囲Out 사양 : サイズ 終端
-            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr + 1)
+            if ((m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr + 1)
             {
                 return shData; // FFFF
             }
@@ -634,13 +634,13 @@ public class CERomData
         int iAddr = 0;
 
         // 범囲Out 사리 : PAGE 終端
-        if (((int)m_iFlashPage) < a_iPage)
+        if (m_iFlashPage < a_iPage)
         {
             return shData; // FF
         }
 
         // 범囲 Out 小理 : サイズ 終端
-        if (((int)m_iPageSize) <= a_iStartAddr + 1)
+        if (m_iPageSize <= a_iStartAddr + 1)
         {
             return shData; // FF
         }
@@ -694,7 +694,7 @@ public class CERomData
         if (a_iFlashAddr <= 773)
         {
             // 범囲 Out 처 ヨ : サイズ 終 端
-            if (((int)m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr + 1)
+            if ((m_iFlashPage + 1) * m_iPageSize <= a_iFlashAddr + 1)
             {
                 return bRes; // -1
             }
@@ -814,13 +814,13 @@ public class CERomData
         int iAddr = 0;
 
         // 범 囲 Out 寺 : PAGE 終端
-        if (((int)m_iFlashPage) < a_iPage)
+        if (m_iFlashPage < a_iPage)
         {
             return bRes; // -1
         }
 
         // 범 囲 Out 小理 : サ イ ズ 終端
-        if (((int)m_iPageSize) <= a_iStartAddr + 1)
+        if (m_iPageSize <= a_iStartAddr + 1)
         {
             return bRes; // -1
         }
@@ -878,7 +878,7 @@ public class CERomData
 
         // Address 取 得
         // 범 囲 Out 처 : サイズ 終端
-        if (((int)m_iSGSize) <= a_iSGAddr)
+        if (m_iSGSize <= a_iSGAddr)
         {
             return bData; // 255
         }
@@ -909,7 +909,7 @@ public class CERomData
     public string GetStrSGInfo(byte a_bData, int a_iIndex)
     {
         string szData = " ";
-        int iData = (int)a_bData;
+        int iData = a_bData;
         double dData = 0.0;
         double dRes = 0.0;
 
@@ -924,17 +924,17 @@ public class CERomData
         switch (a_iIndex)
         {
             case 0:
-                dRes = (double)iData;
+                dRes = iData;
                 szData = String.Format("{0:0} dBuV(EMF)", dRes);
                 break;
             case 1:
                 // The PD reading is 6 dB below the EMF reading. For example, 40 becomes 34
                 // dBuV(PD).
-                dRes = (double)(iData - 6);
+                dRes = iData - 6;
                 szData = String.Format("{0:0} dBuV(PD)", dRes);
                 break;
             case 2:
-                dRes = (double)iData;
+                dRes = iData;
                 // This converts dB to a voltage ratio with 10^(dB/20). For example, 40 dBuV gives
                 // 10^2 = 100.00 uV.
                 dData = dRes / 20.0;
@@ -942,14 +942,14 @@ public class CERomData
                 szData = String.Format("{0:#0.00} uV(EMF)", dRes);
                 break;
             case 3:
-                dRes = (double)(iData - 6);
+                dRes = iData - 6;
                 dData = dRes / 20.0;
                 dRes = Math.Pow(10, dData);
                 szData = String.Format("{0:#0.00} uV(PD)", dRes);
                 break;
             case 4:
                 // The dBm value is the stored value offset by -113. For example, 40 gives -73 dBm.
-                dRes = (double)(iData - 113);
+                dRes = iData - 113;
                 szData = String.Format("{0:0} dBm", dRes);
                 break;
             default:
@@ -987,7 +987,7 @@ public class CERomData
 
         // Address 取 得
         // 범 囲 Out 처 理 : サイズ 終端
-        if (((int)m_iSGSize) <= a_iSGAddr)
+        if (m_iSGSize <= a_iSGAddr)
         {
             return bRes; // false
         }
@@ -1092,8 +1092,8 @@ public class CERomData
             // already been overwritten when false is returned.
             Buffer.BlockCopy(a_bEeprom, 0, m_bEeprom, 0, iEEp);
             Buffer.BlockCopy(a_bFlash, 0, m_bFlash, 0, iFlash);
-            Buffer.BlockCopy(a_bSG, 0, m_bSGData, 0, (int)m_iSGSize);
-            Buffer.BlockCopy(a_bFiveTone, 0, m_bFiveTone, 0, (int)m_iFifeToneSize);
+            Buffer.BlockCopy(a_bSG, 0, m_bSGData, 0, m_iSGSize);
+            Buffer.BlockCopy(a_bFiveTone, 0, m_bFiveTone, 0, m_iFifeToneSize);
         }
         catch (Exception)
         {

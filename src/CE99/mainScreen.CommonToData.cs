@@ -710,7 +710,7 @@ namespace CE99
 				bRetData = 1;
 			}
 			bRetData --;
-			channelSettingForm.m_ceRomDataObj.SetFlashData(24, 0, 8, (Byte)bRetData);
+			channelSettingForm.m_ceRomDataObj.SetFlashData(24, 0, 8, bRetData);
 			
 			// SQL優先[23][5]*memory[23]:b5
 			if( emergencyCombo3.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
@@ -730,7 +730,7 @@ namespace CE99
 			StrToCode(strData, ref bRet);
 			for(j=0; j<8; j++)
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(621+j, 0, 8, (Byte)bRet[j]);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(621+j, 0, 8, bRet[j]);
 			}
 			
 			// エマージェンスィー[25][7:4]*memory[25]:b7:4
@@ -952,11 +952,11 @@ namespace CE99
 			{
 				strTmp1 = strData.Substring(0, 2);
 				bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
-				channelSettingForm.m_ceRomDataObj.SetFlashData(768, 0, 8, (Byte)bRetData);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(768, 0, 8, bRetData);
 				
 				strTmp1 = strData.Substring(2, 2);
 				bRetData = (Byte)System.Convert.ToInt32(strTmp1, 16);
-				channelSettingForm.m_ceRomDataObj.SetFlashData(769, 0, 8, (Byte)bRetData);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(769, 0, 8, bRetData);
 			}
 			catch (System.SystemException)
 			{
@@ -978,7 +978,7 @@ namespace CE99
 				strTmp1 = strData.Substring(1, 1);
 				r = SerialNumSetData(strTmp1);
 				bRetData  = (Byte)(bRetData | r);
-				channelSettingForm.m_ceRomDataObj.SetFlashData(770, 0, 8, (Byte)bRetData);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(770, 0, 8, bRetData);
 				
 				// Characters 2 to 7 form three hex bytes. They are written to 771, 773 and 772, in
 				// that order.
@@ -989,13 +989,13 @@ namespace CE99
 					switch(j)
 					{
 					  case(0):
-						channelSettingForm.m_ceRomDataObj.SetFlashData(770+(j+1), 0, 8, (Byte)bRetData);
+						channelSettingForm.m_ceRomDataObj.SetFlashData(770+(j+1), 0, 8, bRetData);
 						break;
 					  case(1):
-						channelSettingForm.m_ceRomDataObj.SetFlashData(773, 0, 8, (Byte)bRetData);
+						channelSettingForm.m_ceRomDataObj.SetFlashData(773, 0, 8, bRetData);
 						break;
 					  case(2):
-						channelSettingForm.m_ceRomDataObj.SetFlashData(772, 0, 8, (Byte)bRetData);
+						channelSettingForm.m_ceRomDataObj.SetFlashData(772, 0, 8, bRetData);
 						break;
 					}
 				}
@@ -1174,7 +1174,7 @@ namespace CE99
 			{
 				strData = passwordText1.Text.Substring(i*2, 2);
 				bRetData = (Byte)System.Convert.ToInt32(strData, 16);
-				channelSettingForm.m_ceRomDataObj.SetFlashData(765+i, 0, 8, (Byte)bRetData);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(765+i, 0, 8, bRetData);
 			}
 
 			//通信側

@@ -515,7 +515,7 @@ namespace CE99
             {
                 // Example: down 1000/50, up 1100/70, main 1050 gives 20 * 0.5 + 50 = 60. Reversed
                 // or equal bounds never reach this division.
-                iRet = (int)((dblUpData - dblDownData) * ((dblMainFreq - dblDownFreq) / (double)(dblUpFreq - dblDownFreq)) + a_btDownData);
+                iRet = (int)((dblUpData - dblDownData) * ((dblMainFreq - dblDownFreq) / (dblUpFreq - dblDownFreq)) + a_btDownData);
             }
 
             return (byte)iRet;
@@ -556,7 +556,7 @@ namespace CE99
                 // lies strictly between 0 and 1. The result therefore stays between the two bytes
                 // and the byte cast cannot wrap. The (int) cast truncates: down 400.0/100, up
                 // 420.0/103, main 405.0 gives 3 * 0.25 + 100 = 100.75, stored as 100.
-                iRet = (int)((dblUpData - dblDownData) * ((a_dblMainFreq - a_dblDownFreq) / (double)(a_dblUpFreq - a_dblDownFreq)) + a_btDownData);
+                iRet = (int)((dblUpData - dblDownData) * ((a_dblMainFreq - a_dblDownFreq) / (a_dblUpFreq - a_dblDownFreq)) + a_btDownData);
             }
 
             return (byte)iRet;

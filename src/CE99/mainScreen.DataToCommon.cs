@@ -35,7 +35,7 @@ namespace CE99
 			freqData = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.STEPDit, 0, 16) ;
 
 			// The raw value is in hundredths, so 1250 shows as "12.50 МГц".
-			freq = (double)freqData;
+			freq = freqData;
 			freq = freq / 100;
 			hardwareText2.Text = String.Format( "{0:#0.00} МГц",freq );
 
@@ -154,7 +154,7 @@ namespace CE99
 			freqData = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF1Dit,0,16)  ;
 			// The raw value is in tenths, so 1360 gives 136.0. The value is kept in m_dbMinFreq as
 			// well as shown. A ushort tops out at 65535, which is 6553.5.
-			freq = (double)freqData;
+			freq = freqData;
 			freq = freq / 10 ;
 			m_dbMinFreq=freq;
 			hardwareText4.Text = String.Format( "{0:###.#0000} МГц",freq );
@@ -162,7 +162,7 @@ namespace CE99
 			//Диапазон частот MAX
 			freqData = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF2Dit,0,16) ;
 			// The upper limit uses the same tenths scaling and is kept in m_dbMaxFreq.
-			freq = (double)freqData;
+			freq = freqData;
 			freq = freq / 10;
 			m_dbMaxFreq=freq;
 			hardwareText5.Text = String.Format( "{0:###.#0000} МГц",freq );
@@ -1101,7 +1101,7 @@ namespace CE99
 
 			int iDatabuffer = 0 ; 
 			iDatabuffer = Convert.ToInt32(marketingText3.Text, 10);
-			marketingText3.Text = ((Int32)iDatabuffer).ToString();
+			marketingText3.Text = iDatabuffer.ToString();
 
 			//Разделен частот приема и передачи
 			freq =  m_ceINIObj.GetIniDefSplit();
@@ -1238,7 +1238,7 @@ namespace CE99
 		      // nibble goes to SerialNumGetData, whose text follows that digit. For example, 0x5A
 		      // gives the digit "5" and kData 10.
 		      cData = (byte)((a_Data[0] & 0xF0) >> 4 );
-		      kData = (int)(a_Data[0] & 0x0F);
+		      kData = a_Data[0] & 0x0F;
 		      nString = SerialNumGetData( kData );
 		      aString = String.Format( "{0:X1}"+nString, cData ); 
 		      // Bytes 1, 3 and 2 are printed in that order, not 1, 2, 3. With a_Data = {0x5A,

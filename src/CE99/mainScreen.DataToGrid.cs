@@ -455,7 +455,7 @@ namespace CE99
             // field (0 to 3, always inside the five-entry table). For example sig 0, vol 21440 and
             // step index 0 give 21440 × 0.00625 = 134.0, which selects band 0. A value outside all
             // four windows also falls back to band 0.
-            TXLowerRef = (double)((TXLowerSig * 65536) + (double)TXLowerVol) * dblArrStepValue[TXLowerPara];
+            TXLowerRef = ((TXLowerSig * 65536) + TXLowerVol) * dblArrStepValue[TXLowerPara];
             
             //CE99の仕様では送信はチャンネル毎には指定出来ず、LOWERがTX、UPPERがRXの下限出力に割り当てられている。
             if (134 <= TXLowerRef && TXLowerRef <= 134.1)
@@ -553,24 +553,24 @@ namespace CE99
                 if (wBand < 300)
                 {
                     if (bcndwk == 0)
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.00625) - dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.00625 - dblowerValue;
                     else if (bcndwk == 1)
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.005) - dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.005 - dblowerValue;
                     else if (bcndwk == 2)
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.003125) - dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.003125 - dblowerValue;
                     else
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.0025) - dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.0025 - dblowerValue;
                 }
                 else
                 {
                     if (bcndwk == 0)
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.00625) + dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.00625 + dblowerValue;
                     else if (bcndwk == 1)
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.005) + dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.005 + dblowerValue;
                     else if (bcndwk == 2)
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.003125) + dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.003125 + dblowerValue;
                     else
-                        channelSettingForm.channelSettingGrid[i, 3] = (double)((double)temp * 0.0025) + dblowerValue;
+                        channelSettingForm.channelSettingGrid[i, 3] = temp * 0.0025 + dblowerValue;
                 }
                 // The buffer is filled from the cell just written, so this line has to stay after
                 // the cell assignment.
@@ -596,13 +596,13 @@ namespace CE99
                     temp = wValue;
 
                 if (bcndwk == 0)
-                    channelSettingForm.channelSettingGrid[i, 4] = (double)((double)temp * 0.00625);
+                    channelSettingForm.channelSettingGrid[i, 4] = temp * 0.00625;
                 else if (bcndwk == 1)
-                    channelSettingForm.channelSettingGrid[i, 4] = (double)((double)temp * 0.005);
+                    channelSettingForm.channelSettingGrid[i, 4] = temp * 0.005;
                 else if (bcndwk == 2)
-                    channelSettingForm.channelSettingGrid[i, 4] = (double)((double)temp * 0.003125);
+                    channelSettingForm.channelSettingGrid[i, 4] = temp * 0.003125;
                 else
-                    channelSettingForm.channelSettingGrid[i, 4] = (double)((double)temp * 0.0025);
+                    channelSettingForm.channelSettingGrid[i, 4] = temp * 0.0025;
 
                 ///////// TX Not Setting
                 channelSettingForm.m_dblChnSetTransmitColBuf[i] = Double.Parse(channelSettingForm.channelSettingGrid[i, 4].ToString());
@@ -628,7 +628,7 @@ namespace CE99
                     if (dValue == 0)
                     {
                         // A stored 885 shows as "C-88.5".
-                        dblValue = (double)((double)wValue / 10);
+                        dblValue = (double)wValue / 10;
                         strValue = "C-" + dblValue.ToString("f1");
                         channelSettingForm.channelSettingGrid[i, 5] = strValue;
                     }
@@ -675,7 +675,7 @@ namespace CE99
                     wValue = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(0x20 + 32 * (i - 2), 0, 12);
                     if (dValue == 0)
                     {
-                        dblValue = (double)((double)wValue / 10);
+                        dblValue = (double)wValue / 10;
                         strValue = "C-" + dblValue.ToString("f1");
                         channelSettingForm.channelSettingGrid[i, 6] = strValue;
                     }
@@ -876,11 +876,11 @@ namespace CE99
                     bcndwk++;
                     if (value == 0)
                     {
-                        channelSettingForm.channelSettingGrid[i, 16] = "2-" + String.Format("{0:00}", (double)bcndwk);
+                        channelSettingForm.channelSettingGrid[i, 16] = "2-" + String.Format("{0:00}", bcndwk);
                     }
                     else
                     {
-                        channelSettingForm.channelSettingGrid[i, 16] = "5-" + String.Format("{0:00}", (double)bcndwk);
+                        channelSettingForm.channelSettingGrid[i, 16] = "5-" + String.Format("{0:00}", bcndwk);
                         // Five-tone auto squelch clears the column 14 flag. This loop therefore
                         // has to run after the loop that reads column 14 from the record, or that
                         // loop would set the flag again.

@@ -139,7 +139,7 @@ namespace CE99
                 int count = this.channelSettingForm.m_ceRomDataObj.GetFlashData(addr, 0, 4);
                 for (int i = 0; i < count && i < 10; i++)
                 {
-                    code += string.Format("{0:X}", (int)this.channelSettingForm.m_ceRomDataObj.GetFlashData(
+                    code += string.Format("{0:X}", this.channelSettingForm.m_ceRomDataObj.GetFlashData(
                         addr + 1 + i / 2, (i % 2 == 0) ? 4 : 0, 4));
                 }
             }
@@ -246,7 +246,7 @@ namespace CE99
                     }
                 }
                 fg.Size = new System.Drawing.Size(fg.Width,
-                    (int)Math.Floor((float)(fg.Height * m_fZoom)));
+                    (int)Math.Floor(fg.Height * m_fZoom));
             }
 
             // объединение ячеек заголовка

@@ -55,7 +55,7 @@ namespace CE99
             // The pending-change state is cleared even when nothing was saved, so the title, the
             // Apply button and this flag always end up consistent.
             m_blToneTable_NoSaveChangeFlg = false;
-            ((DockablePaneBase)dcp2ToneTable).TextTab = TONETABLE_TITLE;
+            dcp2ToneTable.TextTab = TONETABLE_TITLE;
             this.toneTableApplyButton.Enabled = false;
             
             if (dcp2ToneTable.ParentFloating != null)
@@ -67,17 +67,17 @@ namespace CE99
             if (!dcp2ToneSystem.IsVisible)
             {
                 TwoToneSysToData();
-                (dcp2ToneSystem).TextTab = TONESYSTEM_TITLE;
+                dcp2ToneSystem.TextTab = TONESYSTEM_TITLE;
             }
             if (!dcp2ToneParameter.IsVisible)
             {
                 TwoTonePramToData();
-                (dcp2ToneParameter).TextTab = TONEPARAMETER_TITLE;
+                dcp2ToneParameter.TextTab = TONEPARAMETER_TITLE;
             }
             if (!dcp2ToneEncode.IsVisible)
             {
                 TwoToneEncToData();
-                (dcp2ToneEncode).TextTab = TONEENCODE_TITLE;
+                dcp2ToneEncode.TextTab = TONEENCODE_TITLE;
             }
 
             if (dcp2ToneTable.ParentDocked != null)
@@ -112,7 +112,7 @@ namespace CE99
             DataToTwoToneTBL();
 
             m_blToneTable_NoSaveChangeFlg = false;
-            ((DockablePaneBase)dcp2ToneTable).TextTab = TONETABLE_TITLE;
+            dcp2ToneTable.TextTab = TONETABLE_TITLE;
             this.toneTableApplyButton.Enabled = false;
             if (dcp2ToneTable.ParentFloating != null)
             {
@@ -124,19 +124,19 @@ namespace CE99
             if (!dcp2ToneSystem.IsVisible)
             {
                 DataToTwoToneSys();
-                (dcp2ToneSystem).TextTab = TONESYSTEM_TITLE;
+                dcp2ToneSystem.TextTab = TONESYSTEM_TITLE;
                 m_blToneSystem_NoSaveChangeFlg = false;
             }
             if (!dcp2ToneParameter.IsVisible)
             {
                 DataToTwoTonePram();
-                (dcp2ToneParameter).TextTab = TONEPARAMETER_TITLE;
+                dcp2ToneParameter.TextTab = TONEPARAMETER_TITLE;
                 m_blToneParam_NoSaveChangeFlg = false;
             }
             if (!dcp2ToneEncode.IsVisible)
             {
                 DataToTwoToneEnc();
-                (dcp2ToneEncode).TextTab = TONEENCODE_TITLE;
+                dcp2ToneEncode.TextTab = TONEENCODE_TITLE;
                 m_blToneEncode_NoSaveChangeFlg = false;
             }
 
@@ -185,7 +185,7 @@ namespace CE99
 
             m_blToneTable_NoSaveChangeFlg = false;
             toneTableApplyButton.Enabled = false;
-            ((DockablePaneBase)dcp2ToneTable).TextTab = TONETABLE_TITLE;
+            dcp2ToneTable.TextTab = TONETABLE_TITLE;
         }
 
         /// <summary>
@@ -636,7 +636,7 @@ namespace CE99
             {
                 m_blToneSystem_NoSaveChangeFlg = true;
                 toneSystemApplyButton.Enabled = true;
-                (dcp2ToneSystem).TextTab = TONESYSTEM_TITLE_CHECK;
+                dcp2ToneSystem.TextTab = TONESYSTEM_TITLE_CHECK;
             }
         }
 
@@ -714,7 +714,7 @@ namespace CE99
             {
                 m_blToneSystem_NoSaveChangeFlg = true;
                 toneSystemApplyButton.Enabled = true;
-                (dcp2ToneSystem).TextTab = TONESYSTEM_TITLE_CHECK;
+                dcp2ToneSystem.TextTab = TONESYSTEM_TITLE_CHECK;
             }
         }
 
@@ -783,7 +783,7 @@ namespace CE99
                 {
                     m_blToneSystem_NoSaveChangeFlg = true;
                     toneSystemApplyButton.Enabled = true;
-                    (dcp2ToneSystem).TextTab = TONESYSTEM_TITLE_CHECK;
+                    dcp2ToneSystem.TextTab = TONESYSTEM_TITLE_CHECK;
                 }
             }
         }
@@ -799,7 +799,7 @@ namespace CE99
                 m_blChangeFlg = true;
             }
             m_blToneSystem_NoSaveChangeFlg = false;
-            (dcp2ToneSystem).TextTab = TONESYSTEM_TITLE;
+            dcp2ToneSystem.TextTab = TONESYSTEM_TITLE;
             this.toneSystemApplyButton.Enabled = false;
             if (dcp2ToneSystem.ParentFloating != null)
             {
@@ -810,17 +810,17 @@ namespace CE99
             if (!dcp2ToneTable.IsVisible)
             {
                 TwoToneTBLToData();
-                ((DockablePaneBase)dcp2ToneTable).TextTab = TONETABLE_TITLE;
+                dcp2ToneTable.TextTab = TONETABLE_TITLE;
             }
             if (!dcp2ToneParameter.IsVisible)
             {
                 TwoTonePramToData();
-                (dcp2ToneParameter).TextTab = TONEPARAMETER_TITLE;
+                dcp2ToneParameter.TextTab = TONEPARAMETER_TITLE;
             }
             if (!dcp2ToneEncode.IsVisible)
             {
                 TwoToneEncToData();
-                (dcp2ToneEncode).TextTab = TONEENCODE_TITLE;
+                dcp2ToneEncode.TextTab = TONEENCODE_TITLE;
             }
 
             if (dcp2ToneSystem.ParentDocked != null)
@@ -858,19 +858,19 @@ namespace CE99
             if (!dcp2ToneTable.IsVisible)
             {
                 DataToTwoToneTBL();
-                ((DockablePaneBase)dcp2ToneTable).TextTab = TONETABLE_TITLE;
+                dcp2ToneTable.TextTab = TONETABLE_TITLE;
                 m_blToneTable_NoSaveChangeFlg = false;
             }
             if (!dcp2ToneParameter.IsVisible)
             {
                 DataToTwoTonePram();
-                (dcp2ToneParameter).TextTab = TONEPARAMETER_TITLE;
+                dcp2ToneParameter.TextTab = TONEPARAMETER_TITLE;
                 m_blToneParam_NoSaveChangeFlg = false;
             }
             if (!dcp2ToneEncode.IsVisible)
             {
                 DataToTwoToneEnc();
-                (dcp2ToneEncode).TextTab = TONEENCODE_TITLE;
+                dcp2ToneEncode.TextTab = TONEENCODE_TITLE;
                 m_blToneEncode_NoSaveChangeFlg = false;
             }
 

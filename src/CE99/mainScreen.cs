@@ -218,7 +218,7 @@ namespace CE99
                     // The title shows a row number starting at 1, because the two header rows are
                     // subtracted: grid row 2 shows as 1.
                     string p_title = string.Format("тон таблица №(№={0:d})",
-                        (int)(row - 2 + 1));
+                        row - 2 + 1);
                     f.fiveToneList_SetList(
                        p_title,
                         FIVETONESYSTEM_STR_TONEFORMAT, m);
@@ -238,7 +238,7 @@ namespace CE99
                     m = fiveTone_GetValue(FIVETONESYSTEM_STR_COD, p_index);
                     f = new fiveToneList();
                     p_title = string.Format("тон таблица №(№={0:d})",
-                        (int)(row - 2 + 1));
+                        row - 2 + 1);
                     // обработка события для fiveTone
                     f.showfivetoneEncodeItem += new CE99.fiveToneList.fiveToneListEventHandler(showfivetoneEncodeItem);
                     f.fiveToneList_SetList(
@@ -502,7 +502,7 @@ namespace CE99
                 }
                 // высота грида по Zoom
                 fg.Size = new System.Drawing.Size(fg.Width,
-                    (int)Math.Floor((float)(fg.Height * m_fZoom)));
+                    (int)Math.Floor(fg.Height * m_fZoom));
             }
 
             //Cell individual 셀 Merge
@@ -585,7 +585,7 @@ namespace CE99
                     if ((0x00 <= val_Code[i]) && (val_Code[i] <= 0x0E))
                     {
                         disp_str += string.Format(
-                            "{0:X}", (int)val_Code[i]);
+                            "{0:X}", val_Code[i]);
                     }
                     else
                     {
