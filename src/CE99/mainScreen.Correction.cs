@@ -108,7 +108,7 @@ namespace CE99
 
             // The stored correction is a non-negative count in hundredths. For example, 250
             // becomes 2.50, and it is negated to -2.50 when m_iBandNum is 0.
-            int iCorrection = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(642, 0, 16);
+            int iCorrection = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.STEPDit, 0, 16);
             // An integer's ToString has no group or decimal separator, so this parse round-trips
             // under any culture.
             double dblCorrectionData = double.Parse(iCorrection.ToString());

@@ -471,11 +471,11 @@ namespace CE99
 
 
             //偏差幅の読み込み
-            temp = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(0x27E, 0, 16) / 10;
+            temp = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF1Dit, 0, 16) / 10;
             // Integer division drops the last digit. A stored 2999 becomes 299 and takes the
             // subtracting branch below, while 3000 becomes 300 and adds the offset.
             wBand = (ushort)temp;
-            temp = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(0x282, 0, 16);
+            temp = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.STEPDit, 0, 16);
             // The offset is kept in hundredths; a stored 4500 gives 45.0.
             dblowerValue = Double.Parse(temp.ToString());
             dblowerValue /= 100;

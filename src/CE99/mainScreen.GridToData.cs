@@ -20,7 +20,7 @@ namespace CE99 {
 			byte[] ar = new byte[4];
 			string strBandMin="";
 
-			iBand = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(638, 0, 16);
+			iBand = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF1Dit, 0, 16);
 			iBand = iBand / 10;
 
 			// This is a first guess from the lower band edge only. The range checks below refine
@@ -36,8 +36,8 @@ namespace CE99 {
 			}
 
 			// Band edges are stored in tenths, so dividing by 10 gives the whole value shown.
-			iBandMax = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(640, 0, 16);
-			iBandMin = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(638, 0, 16);
+			iBandMax = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF2Dit, 0, 16);
+			iBandMin = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF1Dit, 0, 16);
 
 			iBandMax = iBandMax / 10;
 			iBandMin = iBandMin / 10;
@@ -126,12 +126,12 @@ namespace CE99 {
 
 			// 帯域
 			// ここだけ、Menu.BandMinを読む
-			iBand = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(638, 0, 16);
+			iBand = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF1Dit, 0, 16);
 			iBand = iBand / 10;
 			wData = (ushort)iBand;
 
 			// ハードウェア設定の４機種のパラメータ
-			dData = channelSettingForm.m_ceRomDataObj.Get2byteFlashData(642, 0, 16);
+			dData = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.STEPDit, 0, 16);
 			dData = dData / 100;
 			// Grid rows 2 to 17 are channels 0 to 15. Each channel owns a 32-byte block starting
 			// at address 27, so channel n's block starts at 27 + 32n.
