@@ -58,11 +58,11 @@ namespace CE99
 			{
 				// The bit is set to 1 only when the text exactly equals the default constant. The
 				// comparison is case-sensitive and untrimmed, unlike most checks in this method.
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 0, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 0, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 0, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 0, 1, 0);
 			}
 
 			// アイコントラスト[629][7:6]*memory[629]:b7:6
@@ -78,39 +78,39 @@ namespace CE99
 			strTmp1 = hardwareCombo4.Text.ToUpper().Trim();
 			if( strTmp1 == ("0 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 0);
 			}
 			else if( strTmp1 == ("40 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 1);
 			}
 			else if( strTmp1 == ("80 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 2);
 			}
 			else if( strTmp1 == ("120 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 3);
 			}
 			else if( strTmp1 == ("160 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 4);
 			}
 			else if( strTmp1 == ("200 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 5);
 			}
 			else if( strTmp1 == ("240 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 6);
 			}
 			else if( strTmp1 == ("280 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 7);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 0);
 			}
 			
 			// 設定読出し[645][7:4]*memory[645]:b7:4
@@ -126,31 +126,31 @@ namespace CE99
 			// キーロック[629][4]*memory[629]:b4
 			if( hardwareCombo7.Text.ToUpper().Trim() == HARDWARECOMBO7DEFAULTVALUE.ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 4, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 4, 1, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 4, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 4, 1, 1);
 			}
 			
 			// IC-BUSY自動解除[629][5]*memory[629]:b5
 			if( hardwareCombo8.Text.ToUpper().Trim() == HARDWARECOMBO7DEFAULTVALUE.ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 5, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 5, 1, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 5, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 5, 1, 1);
 			}
 			
 			// IC-BUSY応答時間[18][7]*memory[18]:b7
 			if( hardwareCombo9.Text.ToUpper().Trim() == ("500 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 7, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 7, 1, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 7, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 7, 1, 1);
 			}
 			
 			// PLLリファレンスオフセット[638]:384Hz
@@ -174,69 +174,69 @@ namespace CE99
 			strTmp1 = scanningCombo1.Text.ToUpper().Trim();
 			if( strTmp1 == ("0.25 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 0);
 			}
 			else if( strTmp1 == (" 0.5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 1);
 			}
 			else if( strTmp1 == ("   1 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 2);
 			}
 			else if( strTmp1 == ("   2 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 3);
 			}
 			else if( strTmp1 == ("   3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 4);
 			}
 			else if( strTmp1 == ("   4 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 5);
 			}
 			else if( strTmp1 == ("   5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 6);
 			}
 			else if( strTmp1 == ("   6 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 7);
 			}
 			else if( strTmp1 == ("   7 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 8);
 			}
 			else if( strTmp1 == ("   8 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 9);
 			}
 			else if( strTmp1 == ("   9 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 10);
 			}
 			else if( strTmp1 == ("  10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 11);
 			}
 			else if( strTmp1 == ("  11 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 12);
 			}
 			else if( strTmp1 == ("  12 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 13);
 			}
 			else if( strTmp1 == ("  13 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 14);
 			}
 			else if( strTmp1 == ("  14 сек").ToUpper().Trim() )
 			{
 				// There is no else branch. Unmatched text leaves this field holding whatever value
 				// it had before.
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, (Byte)15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 15);
 			}
 
 			// サーチ再開[16][3:0]*memory[16]:b3:0
@@ -246,67 +246,67 @@ namespace CE99
 			strTmp1 = scanningCombo2.Text.ToUpper().Trim();
 			if( strTmp1 == ("   2 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 0);
 			}
 			else if( strTmp1 == ("   3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 1);
 			}
 			else if( strTmp1 == ("   4 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 2);
 			}
 			else if( strTmp1 == ("   5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 3);
 			}
 			else if( strTmp1 == ("   6 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 4);
 			}
 			else if( strTmp1 == ("   7 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 5);
 			}
 			else if( strTmp1 == ("   8 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 6);
 			}
 			else if( strTmp1 == ("   9 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 7);
 			}
 			else if( strTmp1 == ("  10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 8);
 			}
 			else if( strTmp1 == ("  15 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 9);
 			}
 			else if( strTmp1 == ("  20 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 10);
 			}
 			else if( strTmp1 == ("  25 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 11);
 			}
 			else if( strTmp1 == ("  30 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 12);
 			}
 			else if( strTmp1 == ("  40 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 13);
 			}
 			else if( strTmp1 == ("  50 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 14);
 			}
 			else if( strTmp1 == ("  60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, (Byte)15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 15);
 			}
 
 			// バンドエッジサーチ[12][5:6]*memory[12]:b5:6
@@ -333,11 +333,11 @@ namespace CE99
 			// ACC[12][2]*memory[12]:b2
 			if( scanningCombo4.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 2, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 2, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 2, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 2, 1, 0);
 			}
 			 
 			// CH表示[12][1:0]*memory[12]:b1:0
@@ -347,35 +347,35 @@ namespace CE99
 			// field unchanged.
 			if( strTmp1 == ("Приор".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, 0);
 			}
 			else if( strTmp1 == ("Кан позиц".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, 1);
 			}
 			else if( strTmp1 == ("Посл занят".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, 2);
 			}
 
 			// ピーク待機[13][4]*memory[13]:b4
 			if( scanningCombo6.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 4, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 4, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 4, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 4, 1, 0);
 			}
 			
 			// サーチ方向[12][7]*memory[12]:b7
 			if( scanningCombo7.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 7, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 7, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 7, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 7, 1, 0);
 			}
 			
 
@@ -388,39 +388,39 @@ namespace CE99
 			strTmp1 = strTmp1.Trim();
 			if( strTmp1 == ("0.5 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 0);
 			}
 			else if( strTmp1 == (POWERSAVINGCOMBO1DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 1);
 			}
 			else if( strTmp1 == ("  2 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 2);
 			}
 			else if( strTmp1 == ("  3 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 3);
 			}
 			else if( strTmp1 == ("  4 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 4);
 			}
 			else if( strTmp1 == ("  5 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 5);
 			}
 			else if( strTmp1 == ("  6 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 6);
 			}
 			else if( strTmp1 == ("  7 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 7);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 0);
 			}
 			
 			// デュアル追従[9][3:2]*memory[9]:b3:2
@@ -430,19 +430,19 @@ namespace CE99
 			// below. Changing that constant affects both fields.
 			if( strTmp1 == (POWERSAVINGCOMBO2DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 0);
 			}
 			else if( strTmp1 == ("  6 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 1);
 			}
 			else if( strTmp1 == (" 20 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 2);
 			}
 			else if( strTmp1 == (" 60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 3);
 			}
 			
 			// タイムアウトタイマ[9][1:0]*memory[9]:b1:0
@@ -450,19 +450,19 @@ namespace CE99
 			strTmp1 = powerSaveCombo3.Text.ToUpper().Trim();
 			if( strTmp1 == (POWERSAVINGCOMBO2DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 0);
 			}
 			else if( strTmp1 == ("  2 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 1);
 			}
 			else if( strTmp1 == ("  3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 2);
 			}
 			else if( strTmp1 == ("  5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 3);
 			}
 			
 			// EX追従[10][2:0]*memory[10]:b2:0
@@ -472,35 +472,35 @@ namespace CE99
 			// they contain no letters apart from "ABS".
 			if( strTmp1 == ("ABS") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 0);
 			}
 			else if( strTmp1 == ("1 : 1") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 1);
 			}
 			else if( strTmp1 == ("1 : 1.5") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 2);
 			}
 			else if( strTmp1 == ("1 : 2") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 3);
 			}
 			else if( strTmp1 == ("1 : 2.5") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 4);
 			}
 			else if( strTmp1 == ("1 : 3") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 5);
 			}
 			else if( strTmp1 == ("1 : 3.5") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 6);
 			}
 			else if( strTmp1 == ("1 : 4") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 7);
 			}
 			
 			// ステップ[17][7]*memory[17]:b7
@@ -510,11 +510,11 @@ namespace CE99
 			// neither leaves the bit untouched.
 			if( strTmp1 == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 7, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 7, 1, 1);
 			}
 			else if( strTmp1 == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 7, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 7, 1, 0);
 			}
 			
 			// PW制御[17][6]*memory[17]:b6
@@ -522,11 +522,11 @@ namespace CE99
 			strTmp1 = powerSaveCombo6.Text.ToUpper().Trim();
 			if( strTmp1 == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 6, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 6, 1, 1);
 			}
 			else if( strTmp1 == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 6, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 6, 1, 0);
 			}
 
 			// PW停止[17][5:4]*memory[17]:b5:4
@@ -534,19 +534,19 @@ namespace CE99
 			strTmp1 = powerSaveCombo7.Text.ToUpper().Trim();
 			if( strTmp1 == ("0.5 сек").ToUpper().Trim())
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 0);
 			}
 			else if( strTmp1 == ("  2 сек").ToUpper().Trim())
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 1);
 			}
 			else if( strTmp1 == ("  5 сек").ToUpper().Trim())
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 2);
 			}
 			else if( strTmp1 == (" 10 сек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 3);
 			}
 			
 			// 音声/24dB[13][7:6]*memory[13]:b7:6
@@ -556,15 +556,15 @@ namespace CE99
 			// compared, so both match as "+6 DB" and "-6 DB".
 			if( strTmp1 == (POWERSAVINGCOMBO8DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, 0);
 			}
 			else if( strTmp1 == ("+6 dB").ToUpper() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, 1);
 			}
 			else if( strTmp1 == ("-6 dB").ToUpper() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, 2);
 			}			
 
 
@@ -576,11 +576,11 @@ namespace CE99
 			strTmp2 = strTmp2.ToUpper().Trim();
 			if( strTmp1 == (strTmp2) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 2, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 2, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 2, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 2, 1, 0);
 			}
 			
 			// FUNC BEEP[18][1]*memory[18]:b1
@@ -590,11 +590,11 @@ namespace CE99
 			strTmp2 = strTmp2.ToUpper().Trim();
 			if( strTmp1 == (strTmp2) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 1, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 1, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 1, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 1, 1, 0);
 			}
 			
 			// KEY BEEP[18][0]*memory[18]:b0
@@ -604,11 +604,11 @@ namespace CE99
 			strTmp2 = strTmp2.ToUpper().Trim();
 			if( strTmp1 == (strTmp2) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 0, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 0, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 0, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 0, 1, 0);
 			}
 			
 
@@ -677,15 +677,15 @@ namespace CE99
 			strTmp1 = emergencyCombo1.Text.ToUpper().Trim();
 			if( strTmp1 == (EMERGENCYCOMBO1DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, 0);
 			}
 			else if( strTmp1 == ("Приоритетный канал".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, 1);
 			}
 			else if( strTmp1 == ("Выбрать канал".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, 2);
 			}
 			
 			// エマージェンシーCH[24]*memory[24]:b7:0
@@ -715,11 +715,11 @@ namespace CE99
 			// SQL優先[23][5]*memory[23]:b5
 			if( emergencyCombo3.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 5, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 5, 1, 1);
 			}
 			else if( emergencyCombo3.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 5, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 5, 1, 0);
 			}
 			
 			// アラート音メッセージ[621-628]
@@ -738,69 +738,69 @@ namespace CE99
 			strTmp1 = emergencyCombo4.Text.ToUpper().Trim();
 			if( strTmp1 == (" 5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 0);
 			}
 			else if( strTmp1 == ("10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 1);
 			}
 			else if( strTmp1 == ("15 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 2);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO5DEFAULTVALUE.ToUpper().Trim()) )
 			{
 				// The default constants and ARTSTXTIMEVALUE sit among the fixed labels as codes 3,
 				// 4 and 7. They must equal those positions in the sequence.
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 3);
 			}
 			else if( strTmp1 == (ARTSTXTIMEVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 4);
 			}
 			else if( strTmp1 == ("30 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 5);
 			}
 			else if( strTmp1 == ("35 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 6);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO4DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 7);
 			}
 			else if( strTmp1 == ("45 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 8);
 			}
 			else if( strTmp1 == ("50 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 9);
 			}
 			else if( strTmp1 == ("55 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 10);
 			}
 			else if( strTmp1 == ("60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 11);
 			}
 			else if( strTmp1 == ("65 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 12);
 			}
 			else if( strTmp1 == ("70 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 13);
 			}
 			else if( strTmp1 == ("75 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 14);
 			}
 			else if( strTmp1 == ("80 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, (Byte)15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 15);
 			}
 
 			// 監視間隔[25][3:0]*memory[25]:b3:0
@@ -808,137 +808,137 @@ namespace CE99
 			strTmp1 = emergencyCombo5.Text.ToUpper().Trim();
 			if( strTmp1 == (" 5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 0);
 			}
 			else if( strTmp1 == ("10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 1);
 			}
 			else if( strTmp1 == ("15 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 2);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO5DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 3);
 			}
 			else if( strTmp1 == (ARTSTXTIMEVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 4);
 			}
 			else if( strTmp1 == ("30 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 5);
 			}
 			else if( strTmp1 == ("35 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 6);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO4DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 7);
 			}
 			else if( strTmp1 == ("45 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 8);
 			}
 			else if( strTmp1 == ("50 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 9);
 			}
 			else if( strTmp1 == ("55 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 10);
 			}
 			else if( strTmp1 == ("60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 11);
 			}
 			else if( strTmp1 == ("65 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 12);
 			}
 			else if( strTmp1 == ("70 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 13);
 			}
 			else if( strTmp1 == ("75 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 14);
 			}
 			else if( strTmp1 == ("80 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, (Byte)15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 15);
 			}
 
 			// アラート転送開始時間[23][2:3]*memory[23]:b2:3
 			strTmp1 = emergencyCombo6.Text.ToUpper().Trim();
 			if( strTmp1 == (" 1 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 0);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO6DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 1);
 			}
 			else if( strTmp1 == (" 3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 2);
 			}
 			else if( strTmp1 == (" 4 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 3);
 			}
 
 			// アラート送信間隔[26][3:0]*memory[26]:b3:0
 			strTmp1 = emergencyCombo7.Text.ToUpper().Trim();
 			if( strTmp1 == (" 5 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 0);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO7DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 1);
 			}
 			else if( strTmp1 == ("15 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 2);
 			}
 			else if( strTmp1 == ("20 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 3);
 			}
 			else if( strTmp1 == ("25 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 4);
 			}
 			else if( strTmp1 == ("30 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 5);
 			}
 			else if( strTmp1 == ("35 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 6);
 			}
 			else if( strTmp1 == ("40 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 7);
 			}
 			else if( strTmp1 == ("45 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 8);
 			}
 			else if( strTmp1 == ("50 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 9);
 			}
 			else if( strTmp1 == ("55 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 10);
 			}
 			else if( strTmp1 == ("60 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, (Byte)11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 11);
 			}
 
 
@@ -1054,11 +1054,11 @@ namespace CE99
 			// SCAN機能[13]*memory[13]:b5
 			if( miscellaneousCombo2.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 5, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 5, 1, 1);
 			}
 			else if( miscellaneousCombo2.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 5, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 5, 1, 0);
 			}
 
 			// チーム送出[18][6:5]*memory[18]:b6:5
@@ -1066,70 +1066,70 @@ namespace CE99
 			strTmp1 = miscellaneousCombo3.Text.ToUpper().Trim();
 			if( strTmp1 == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 0);
 			}
 			else if( strTmp1 == ("Без тона".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 1);
 			}
 			else if( strTmp1 == ("120 град".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, (Byte)2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 2);
 			}
 			else if( strTmp1 == ("180 град".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, (Byte)3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 3);
 			}
 
 			// DCH[11][6]*memory[11]:b6
 			if( miscellaneousCombo4.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 6, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 6, 1, 1);
 			}
 			else if( miscellaneousCombo4.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 6, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 6, 1, 0);
 			}
 			
 			// DTMF復音優先送出[13][2]*memory[13]:b2
 			if( miscellaneousCombo6.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 2, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 2, 1, 1);
 			}
 			else if( miscellaneousCombo6.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 2, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 2, 1, 0);
 			}
 			
 			// マイクゲイン[11][4]*memory[11]:b4
 			if( miscellaneousCombo8.Text.ToUpper().Trim() == (MISCELLANEOUSCOMBO8DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 4, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 4, 1, 0);
 			}
 			else if( miscellaneousCombo8.Text.ToUpper().Trim() == ("Внешний микр".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 4, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 4, 1, 1);
 			}
 			
 			// mic:EX[11][7]*memory[11]:b7
 			if( miscellaneousCombo10.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 7, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 7, 1, 1);
 			}
 			else if( miscellaneousCombo10.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 7, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 7, 1, 0);
 			}
 			
 
 			// COMP[13][3]*memory[13]:b3
 			if( miscellaneousCombo11.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 3, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 3, 1, 1);
 			}
 			else if( miscellaneousCombo11.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 3, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 3, 1, 0);
 			}
 			
 
@@ -1137,11 +1137,11 @@ namespace CE99
 			// 起動昨日[764]
 			if( passwordCombo1.SelectedIndex == 0 )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(764, 0, 1, (Byte)0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(764, 0, 1, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(764, 0, 1, (Byte)1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData(764, 0, 1, 1);
 			}
 			
 			// パスワード[765-767]
