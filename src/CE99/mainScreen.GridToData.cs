@@ -110,7 +110,6 @@ namespace CE99 {
 			byte byData = 0;
 			byte byTimeOut = 0;
 			int i = 0;
-			ushort wData = 0;
 			int rate = 0;
 			double dtemp = 0;
 			int iBand = 0;
@@ -128,7 +127,6 @@ namespace CE99 {
 			// ここだけ、Menu.BandMinを読む
 			iBand = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.RXF1Dit, 0, 16);
 			iBand = iBand / 10;
-			wData = (ushort)iBand;
 
 			// ハードウェア設定の４機種のパラメータ
 			dData = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((int)SETTINGADDRESS.STEPDit, 0, 16);
@@ -175,7 +173,6 @@ namespace CE99 {
 			for (i = 2; i < 18; i++) {
 				rate = 0;
 				dtemp = double.Parse(channelSettingForm.channelSettingGrid[i, 3].ToString());
-				byData1 = channelSettingForm.m_ceRomDataObj.GetFlashData(27 + (32 * (i - 2)), 3, 2);
 				// Tx frequencies are shifted by the stored offset from address 642, in hundredths.
 				// VHF adds it, UHF subtracts it. Rx frequencies are not shifted.
 				if (iBand < 300) {		// VHF帯
@@ -233,7 +230,6 @@ namespace CE99 {
 				if (channelSettingForm.channelSettingGrid[i, 4].ToString() != "---.-----"){
 					channelSettingForm.m_ceRomDataObj.SetFlashData((28 + (32 * (i - 2))), 5, 1, 0);
 					dtemp = double.Parse(channelSettingForm.channelSettingGrid[i, 4].ToString());
-					byData1 = channelSettingForm.m_ceRomDataObj.GetFlashData(27 + (32 * (i - 2)), 1, 2);
 					int ia = 0;
 					// 小数点
 					int iBanJugde = 0;
@@ -385,7 +381,6 @@ namespace CE99 {
 					// Rolling
 					channelSettingForm.m_ceRomDataObj.SetFlashData((28 + (32 * (i - 2))), 6, 1, 0);
 				}
-				wData2 = channelSettingForm.m_ceRomDataObj.Get2byteFlashData((38 + (32 * (i - 2))), 0, 16);
 			}
 			for (i = 2; i < 18; i++) {
 				if (channelSettingForm.m_blCheckBoxFlg[i,8]) {

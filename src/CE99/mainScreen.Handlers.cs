@@ -88,7 +88,6 @@ namespace CE99
         private void relatedItemPanel_Resize(object sender, EventArgs e)
         {
             int width = relatedItemPanel.Width;
-            int height = relatedItemPanel.Height;
 
             // Each of the two columns gets half the panel width less 5 pixels; for a 400-pixel
             // panel both are 195.

@@ -86,8 +86,7 @@ namespace CE99
             }
 
             // After closing, the help browser moves to the two-tone table topic.
-            Uri uri = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_MNU_2TONC.htm"));
-            topicsBrowser.Url = uri;
+            topicsBrowser.Url = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_MNU_2TONC.htm"));
         }
 
         //2トーン基本編集
@@ -147,8 +146,7 @@ namespace CE99
 
             m_ToneCreatFlg = true;
 
-            Uri uri = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_MNU_2TONC.htm"));
-            topicsBrowser.Url = uri;
+            topicsBrowser.Url = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_MNU_2TONC.htm"));
         }
 
         //2トーン基本編集
@@ -828,8 +826,7 @@ namespace CE99
                 dcp2ToneSystem.ParentDocked.Close();
             }
 
-            Uri uri = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_2TONE_SYSTEM.htm"));
-            topicsBrowser.Url = uri;
+            topicsBrowser.Url = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_2TONE_SYSTEM.htm"));
         }
 
         //2トーン系統
@@ -882,8 +879,7 @@ namespace CE99
             // Tracking is switched back on only after every reload and pane close has finished.
             m_ToneCreatFlg = true;
 
-            Uri uri = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_2TONE_SYSTEM.htm"));
-            topicsBrowser.Url = uri;
+            topicsBrowser.Url = new Uri(getToipcUri(st_FilePash, "Ce99_Signaling\\HLP_2TONE_SYSTEM.htm"));
         }
     }
 }
