@@ -246,7 +246,7 @@ namespace CE99
                     }
                 }
                 fg.Size = new System.Drawing.Size(fg.Width,
-                    (int)Math.Floor(fg.Height * m_fZoom));
+                    (int)Math.Floor((float)(fg.Height * m_fZoom)));
             }
 
             // объединение ячеек заголовка

@@ -502,7 +502,7 @@ namespace CE99
                 }
                 // высота грида по Zoom
                 fg.Size = new System.Drawing.Size(fg.Width,
-                    (int)Math.Floor(fg.Height * m_fZoom));
+                    (int)Math.Floor((float)(fg.Height * m_fZoom)));
             }
 
             //Cell individual 셀 Merge
