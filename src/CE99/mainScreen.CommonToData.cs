@@ -51,25 +51,25 @@ namespace CE99
 			// The product is rounded, so 4.6 gives 460 and 1.257 gives 126, and a value above
 			// 655.35 does not fit in the word.
 			wRetData = (UInt16)Math.Round(dblData*100);
-			channelSettingForm.m_ceRomDataObj.Set2byteFlashData(642, 0, 16, wRetData);
+			channelSettingForm.m_ceRomDataObj.Set2byteFlashData((int)SETTINGADDRESS.STEPDit, 0, 16, wRetData);
 
 			// ローカル制御[629][0]*memory[629]:b0 
 			if( hardwareCombo2.Text == HARDWARECOMBO2DEFAULTVALUE ) 
 			{
 				// The bit is set to 1 only when the text exactly equals the default constant. The
 				// comparison is case-sensitive and untrimmed, unlike most checks in this method.
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 0, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.TXHIGHDit, 0, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 0, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.TXHIGHDit, 0, 1, 0);
 			}
 
 			// アイコントラスト[629][7:6]*memory[629]:b7:6
 			i = hardwareCombo3.SelectedIndex;
 			// The combo index goes straight into two bits at 629, b7:6, so only indexes 0 to 3
 			// fit. With nothing selected, SelectedIndex is -1, and its cast to Byte is 255.
-			channelSettingForm.m_ceRomDataObj.SetFlashData(629, 6, 2, (Byte)i);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.AMPDit, (int)SETTINGADDRESS.AMPBit, 2, (Byte)i);
 			
 			// 起動時間[644][2:0]*memory[644]:b2:0 
 			strTmp1 = "";
@@ -78,79 +78,79 @@ namespace CE99
 			strTmp1 = hardwareCombo4.Text.ToUpper().Trim();
 			if( strTmp1 == ("0 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 0);
 			}
 			else if( strTmp1 == ("40 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 1);
 			}
 			else if( strTmp1 == ("80 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 2);
 			}
 			else if( strTmp1 == ("120 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 3);
 			}
 			else if( strTmp1 == ("160 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 4);
 			}
 			else if( strTmp1 == ("200 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 5);
 			}
 			else if( strTmp1 == ("240 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 6);
 			}
 			else if( strTmp1 == ("280 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 7);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(644, 0, 3, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MICLIVEDit, (int)SETTINGADDRESS.MICLIVEBit, 3, 0);
 			}
 			
 			// 設定読出し[645][7:4]*memory[645]:b7:4
 			i = hardwareCombo5.SelectedIndex;
 			// Two four-bit fields share byte 645. The index for b7:4 comes from combo 5 and the
 			// index for b3:0 from combo 6, so each index must stay within 0 to 15.
-			channelSettingForm.m_ceRomDataObj.SetFlashData(645, 4, 4, (Byte)i);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.LMAXDit, (int)SETTINGADDRESS.LMAXBit, 4, (Byte)i);
 
 			// 調整用[645][3:0]*memory[645]:b3:0
 			i = hardwareCombo6.SelectedIndex;
-			channelSettingForm.m_ceRomDataObj.SetFlashData(645, 0, 4, (Byte)i);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.DTMFLIVDit, (int)SETTINGADDRESS.DTMFLIVBit, 4, (Byte)i);
 			
 			// キーロック[629][4]*memory[629]:b4
 			if( hardwareCombo7.Text.ToUpper().Trim() == HARDWARECOMBO7DEFAULTVALUE.ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 4, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FILTERDit, (int)SETTINGADDRESS.FILTERBit, 1, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 4, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FILTERDit, (int)SETTINGADDRESS.FILTERBit, 1, 1);
 			}
 			
 			// IC-BUSY自動解除[629][5]*memory[629]:b5
 			if( hardwareCombo8.Text.ToUpper().Trim() == HARDWARECOMBO7DEFAULTVALUE.ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 5, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FILTER_AMDit, (int)SETTINGADDRESS.FILTER_AMBit, 1, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(629, 5, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FILTER_AMDit, (int)SETTINGADDRESS.FILTER_AMBit, 1, 1);
 			}
 			
 			// IC-BUSY応答時間[18][7]*memory[18]:b7
 			if( hardwareCombo9.Text.ToUpper().Trim() == ("500 мсек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 7, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.WTDit, (int)SETTINGADDRESS.WTDBit, 1, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 7, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.WTDit, (int)SETTINGADDRESS.WTDBit, 1, 1);
 			}
 			
 			// PLLリファレンスオフセット[638]:384Hz
@@ -158,12 +158,12 @@ namespace CE99
 			// This word is stored in tenths, so 38.4 becomes 384. The cast truncates, so keep it
 			// at one decimal place.
 			wRetData = (UInt16)(dblData*10);
-			channelSettingForm.m_ceRomDataObj.Set2byteFlashData(638, 0, 16, wRetData);
+			channelSettingForm.m_ceRomDataObj.Set2byteFlashData((int)SETTINGADDRESS.RXF1Dit, 0, 16, wRetData);
 
 			// 送信C4F[640]:HIGH 0.1kHz単位
 			dblData = StrTtoDoubleData(hardwareText5.Text);
 			wRetData = (UInt16)(dblData*10);
-			channelSettingForm.m_ceRomDataObj.Set2byteFlashData(640, 0, 16, wRetData);
+			channelSettingForm.m_ceRomDataObj.Set2byteFlashData((int)SETTINGADDRESS.RXF2Dit, 0, 16, wRetData);
 
 
 			// "サーチ"[タブ]
@@ -174,69 +174,69 @@ namespace CE99
 			strTmp1 = scanningCombo1.Text.ToUpper().Trim();
 			if( strTmp1 == ("0.25 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 0);
 			}
 			else if( strTmp1 == (" 0.5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 1);
 			}
 			else if( strTmp1 == ("   1 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 2);
 			}
 			else if( strTmp1 == ("   2 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 3);
 			}
 			else if( strTmp1 == ("   3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 4);
 			}
 			else if( strTmp1 == ("   4 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 5);
 			}
 			else if( strTmp1 == ("   5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 6);
 			}
 			else if( strTmp1 == ("   6 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 7);
 			}
 			else if( strTmp1 == ("   7 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 8);
 			}
 			else if( strTmp1 == ("   8 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 9);
 			}
 			else if( strTmp1 == ("   9 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 10);
 			}
 			else if( strTmp1 == ("  10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 11);
 			}
 			else if( strTmp1 == ("  11 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 12);
 			}
 			else if( strTmp1 == ("  12 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 13);
 			}
 			else if( strTmp1 == ("  13 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 14);
 			}
 			else if( strTmp1 == ("  14 сек").ToUpper().Trim() )
 			{
 				// There is no else branch. Unmatched text leaves this field holding whatever value
 				// it had before.
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 4, 4, 15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANWTDit, (int)SETTINGADDRESS.SCANWTBit, 4, 15);
 			}
 
 			// サーチ再開[16][3:0]*memory[16]:b3:0
@@ -246,67 +246,67 @@ namespace CE99
 			strTmp1 = scanningCombo2.Text.ToUpper().Trim();
 			if( strTmp1 == ("   2 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 0);
 			}
 			else if( strTmp1 == ("   3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 1);
 			}
 			else if( strTmp1 == ("   4 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 2);
 			}
 			else if( strTmp1 == ("   5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 3);
 			}
 			else if( strTmp1 == ("   6 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 4);
 			}
 			else if( strTmp1 == ("   7 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 5);
 			}
 			else if( strTmp1 == ("   8 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 6);
 			}
 			else if( strTmp1 == ("   9 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 7);
 			}
 			else if( strTmp1 == ("  10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 8);
 			}
 			else if( strTmp1 == ("  15 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 9);
 			}
 			else if( strTmp1 == ("  20 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 10);
 			}
 			else if( strTmp1 == ("  25 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 11);
 			}
 			else if( strTmp1 == ("  30 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 12);
 			}
 			else if( strTmp1 == ("  40 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 13);
 			}
 			else if( strTmp1 == ("  50 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 14);
 			}
 			else if( strTmp1 == ("  60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(16, 0, 4, 15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANTIMEDit, (int)SETTINGADDRESS.SCANTIMEBit, 4, 15);
 			}
 
 			// バンドエッジサーチ[12][5:6]*memory[12]:b5:6
@@ -328,16 +328,16 @@ namespace CE99
 				bRetData = 0;
 				break;
 			}
-			channelSettingForm.m_ceRomDataObj.SetFlashData(12, 5, 2, bRetData);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANVFODit, (int)SETTINGADDRESS.SCANVFOBit, 2, bRetData);
 
 			// ACC[12][2]*memory[12]:b2
 			if( scanningCombo4.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 2, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANSB2Dit, (int)SETTINGADDRESS.SCANSB2Bit, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 2, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANSB2Dit, (int)SETTINGADDRESS.SCANSB2Bit, 1, 0);
 			}
 			 
 			// CH表示[12][1:0]*memory[12]:b1:0
@@ -347,35 +347,35 @@ namespace CE99
 			// field unchanged.
 			if( strTmp1 == ("Приор".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PRIORITYDit, (int)SETTINGADDRESS.PRIORITYBit, 2, 0);
 			}
 			else if( strTmp1 == ("Кан позиц".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PRIORITYDit, (int)SETTINGADDRESS.PRIORITYBit, 2, 1);
 			}
 			else if( strTmp1 == ("Посл занят".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 0, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PRIORITYDit, (int)SETTINGADDRESS.PRIORITYBit, 2, 2);
 			}
 
 			// ピーク待機[13][4]*memory[13]:b4
 			if( scanningCombo6.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 4, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.POWERDit, (int)SETTINGADDRESS.POWERBit, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 4, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.POWERDit, (int)SETTINGADDRESS.POWERBit, 1, 0);
 			}
 			
 			// サーチ方向[12][7]*memory[12]:b7
 			if( scanningCombo7.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 7, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RESUMEDit, (int)SETTINGADDRESS.RESUMEBit, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(12, 7, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RESUMEDit, (int)SETTINGADDRESS.RESUMEBit, 1, 0);
 			}
 			
 
@@ -388,39 +388,39 @@ namespace CE99
 			strTmp1 = strTmp1.Trim();
 			if( strTmp1 == ("0.5 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 0);
 			}
 			else if( strTmp1 == (POWERSAVINGCOMBO1DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 1);
 			}
 			else if( strTmp1 == ("  2 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 2);
 			}
 			else if( strTmp1 == ("  3 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 3);
 			}
 			else if( strTmp1 == ("  4 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 4);
 			}
 			else if( strTmp1 == ("  5 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 5);
 			}
 			else if( strTmp1 == ("  6 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 6);
 			}
 			else if( strTmp1 == ("  7 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 7);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 4, 3, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MANUALTXDit, (int)SETTINGADDRESS.MANUALTXBit, 3, 0);
 			}
 			
 			// デュアル追従[9][3:2]*memory[9]:b3:2
@@ -430,19 +430,19 @@ namespace CE99
 			// below. Changing that constant affects both fields.
 			if( strTmp1 == (POWERSAVINGCOMBO2DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MAXTIMERDit, (int)SETTINGADDRESS.MAXTIMERBit, 2, 0);
 			}
 			else if( strTmp1 == ("  6 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MAXTIMERDit, (int)SETTINGADDRESS.MAXTIMERBit, 2, 1);
 			}
 			else if( strTmp1 == (" 20 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MAXTIMERDit, (int)SETTINGADDRESS.MAXTIMERBit, 2, 2);
 			}
 			else if( strTmp1 == (" 60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 2, 2, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.MAXTIMERDit, (int)SETTINGADDRESS.MAXTIMERBit, 2, 3);
 			}
 			
 			// タイムアウトタイマ[9][1:0]*memory[9]:b1:0
@@ -450,19 +450,19 @@ namespace CE99
 			strTmp1 = powerSaveCombo3.Text.ToUpper().Trim();
 			if( strTmp1 == (POWERSAVINGCOMBO2DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.BEEPTIMERDit, (int)SETTINGADDRESS.BEEPTIMERBit, 2, 0);
 			}
 			else if( strTmp1 == ("  2 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.BEEPTIMERDit, (int)SETTINGADDRESS.BEEPTIMERBit, 2, 1);
 			}
 			else if( strTmp1 == ("  3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.BEEPTIMERDit, (int)SETTINGADDRESS.BEEPTIMERBit, 2, 2);
 			}
 			else if( strTmp1 == ("  5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(9, 0, 2, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.BEEPTIMERDit, (int)SETTINGADDRESS.BEEPTIMERBit, 2, 3);
 			}
 			
 			// EX追従[10][2:0]*memory[10]:b2:0
@@ -472,35 +472,35 @@ namespace CE99
 			// they contain no letters apart from "ABS".
 			if( strTmp1 == ("ABS") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 0);
 			}
 			else if( strTmp1 == ("1 : 1") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 1);
 			}
 			else if( strTmp1 == ("1 : 1.5") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 2);
 			}
 			else if( strTmp1 == ("1 : 2") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 3);
 			}
 			else if( strTmp1 == ("1 : 2.5") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 4);
 			}
 			else if( strTmp1 == ("1 : 3") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 5);
 			}
 			else if( strTmp1 == ("1 : 3.5") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 6);
 			}
 			else if( strTmp1 == ("1 : 4") )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(10, 0, 3, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PTTDit, (int)SETTINGADDRESS.PTTBit, 3, 7);
 			}
 			
 			// ステップ[17][7]*memory[17]:b7
@@ -510,11 +510,11 @@ namespace CE99
 			// neither leaves the bit untouched.
 			if( strTmp1 == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 7, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.ACKDit, (int)SETTINGADDRESS.ACKBit, 1, 1);
 			}
 			else if( strTmp1 == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 7, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.ACKDit, (int)SETTINGADDRESS.ACKBit, 1, 0);
 			}
 			
 			// PW制御[17][6]*memory[17]:b6
@@ -522,11 +522,11 @@ namespace CE99
 			strTmp1 = powerSaveCombo6.Text.ToUpper().Trim();
 			if( strTmp1 == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 6, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.DTMFDit, (int)SETTINGADDRESS.DTMFBit, 1, 1);
 			}
 			else if( strTmp1 == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 6, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.DTMFDit, (int)SETTINGADDRESS.DTMFBit, 1, 0);
 			}
 
 			// PW停止[17][5:4]*memory[17]:b5:4
@@ -534,19 +534,19 @@ namespace CE99
 			strTmp1 = powerSaveCombo7.Text.ToUpper().Trim();
 			if( strTmp1 == ("0.5 сек").ToUpper().Trim())
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FTONEDit, (int)SETTINGADDRESS.FTONEBit, 2, 0);
 			}
 			else if( strTmp1 == ("  2 сек").ToUpper().Trim())
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FTONEDit, (int)SETTINGADDRESS.FTONEBit, 2, 1);
 			}
 			else if( strTmp1 == ("  5 сек").ToUpper().Trim())
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FTONEDit, (int)SETTINGADDRESS.FTONEBit, 2, 2);
 			}
 			else if( strTmp1 == (" 10 сек".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(17, 4, 2, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FTONEDit, (int)SETTINGADDRESS.FTONEBit, 2, 3);
 			}
 			
 			// 音声/24dB[13][7:6]*memory[13]:b7:6
@@ -556,15 +556,15 @@ namespace CE99
 			// compared, so both match as "+6 DB" and "-6 DB".
 			if( strTmp1 == (POWERSAVINGCOMBO8DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SEMIDit, (int)SETTINGADDRESS.SEMIBit, 2, 0);
 			}
 			else if( strTmp1 == ("+6 dB").ToUpper() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SEMIDit, (int)SETTINGADDRESS.SEMIBit, 2, 1);
 			}
 			else if( strTmp1 == ("-6 dB").ToUpper() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 6, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SEMIDit, (int)SETTINGADDRESS.SEMIBit, 2, 2);
 			}			
 
 
@@ -576,11 +576,11 @@ namespace CE99
 			strTmp2 = strTmp2.ToUpper().Trim();
 			if( strTmp1 == (strTmp2) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 2, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANALWAYSDit, (int)SETTINGADDRESS.SCANALWAYSBit, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 2, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SCANALWAYSDit, (int)SETTINGADDRESS.SCANALWAYSBit, 1, 0);
 			}
 			
 			// FUNC BEEP[18][1]*memory[18]:b1
@@ -590,11 +590,11 @@ namespace CE99
 			strTmp2 = strTmp2.ToUpper().Trim();
 			if( strTmp1 == (strTmp2) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 1, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.LOCKDit, (int)SETTINGADDRESS.LOCKBit, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 1, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.LOCKDit, (int)SETTINGADDRESS.LOCKBit, 1, 0);
 			}
 			
 			// KEY BEEP[18][0]*memory[18]:b0
@@ -604,11 +604,11 @@ namespace CE99
 			strTmp2 = strTmp2.ToUpper().Trim();
 			if( strTmp1 == (strTmp2) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 0, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.INDICATORDit, (int)SETTINGADDRESS.INDICATORBit, 1, 1);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 0, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.INDICATORDit, (int)SETTINGADDRESS.INDICATORBit, 1, 0);
 			}
 			
 
@@ -620,12 +620,12 @@ namespace CE99
 			// Entry 0 of the table is written first as the fallback. The loop then overwrites it
 			// when a name matches, ignoring case. The bound is the combo's item count, so the
 			// table must hold at least that many entries.
-			channelSettingForm.m_ceRomDataObj.SetFlashData(19, 0, 8, st_KeyFunctionPress[0].bytFunctionMapValue);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF1Dit, (int)SETTINGADDRESS.PF1Bit, (int)SETTINGADDRESS.PF1MASK, st_KeyFunctionPress[0].bytFunctionMapValue);
 			for(j=0; j<i; j++)
 			{
 				if( strTmp1.ToUpper() == st_KeyFunctionPress[j].strFunctionName.ToUpper() )
 				{
-					channelSettingForm.m_ceRomDataObj.SetFlashData(19, 0, 8, st_KeyFunctionPress[j].bytFunctionMapValue);
+					channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF1Dit, (int)SETTINGADDRESS.PF1Bit, (int)SETTINGADDRESS.PF1MASK, st_KeyFunctionPress[j].bytFunctionMapValue);
 					break;
 				}
 			}
@@ -633,12 +633,12 @@ namespace CE99
 			// キー割り当て-FM2[20]*memory[20]:b7:0
 			strTmp1 = keyfunctionCombo2.Text;
 			i = keyfunctionCombo2.Items.Count;
-			channelSettingForm.m_ceRomDataObj.SetFlashData(20, 0, 8, st_KeyFunctionPress[0].bytFunctionMapValue);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF2Dit, (int)SETTINGADDRESS.PF2Bit, (int)SETTINGADDRESS.PF2MASK, st_KeyFunctionPress[0].bytFunctionMapValue);
 			for(j=0; j<i; j++)
 			{
 				if( strTmp1.ToUpper() == st_KeyFunctionPress[j].strFunctionName.ToUpper() )
 				{
-					channelSettingForm.m_ceRomDataObj.SetFlashData(20, 0, 8, st_KeyFunctionPress[j].bytFunctionMapValue);
+					channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF2Dit, (int)SETTINGADDRESS.PF2Bit, (int)SETTINGADDRESS.PF2MASK, st_KeyFunctionPress[j].bytFunctionMapValue);
 					break;
 				}
 			}
@@ -647,12 +647,12 @@ namespace CE99
 			strTmp1 = keyfunctionCombo3.Text;
 			i = keyfunctionCombo3.Items.Count;
 			// Keys 3 and 4 use the press-and-hold table. Keys 1 and 2 use the press table.
-			channelSettingForm.m_ceRomDataObj.SetFlashData(21, 0, 8, st_KeyFunctionPsAndHd[0].bytFunctionMapValue);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF3Dit, (int)SETTINGADDRESS.PF3Bit, (int)SETTINGADDRESS.PF3MASK, st_KeyFunctionPsAndHd[0].bytFunctionMapValue);
 			for(j=0; j<i; j++)
 			{
 				if( strTmp1.ToUpper() == st_KeyFunctionPsAndHd[j].strFunctionName.ToUpper() )
 				{
-					channelSettingForm.m_ceRomDataObj.SetFlashData(21, 0, 8, st_KeyFunctionPsAndHd[j].bytFunctionMapValue);
+					channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF3Dit, (int)SETTINGADDRESS.PF3Bit, (int)SETTINGADDRESS.PF3MASK, st_KeyFunctionPsAndHd[j].bytFunctionMapValue);
 					break;
 				}
 			}
@@ -660,12 +660,12 @@ namespace CE99
 			// キー割り当て-FM4[22]*memory[22]:b7:0
 			strTmp1 = keyfunctionCombo4.Text;
 			i = keyfunctionCombo4.Items.Count;
-			channelSettingForm.m_ceRomDataObj.SetFlashData(22, 0, 8, st_KeyFunctionPsAndHd[0].bytFunctionMapValue);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FUNC1Dit, (int)SETTINGADDRESS.FUNC1Bit, (int)SETTINGADDRESS.FUNC1MASK, st_KeyFunctionPsAndHd[0].bytFunctionMapValue);
 			for(j=0; j<i; j++)
 			{
 				if( strTmp1.ToUpper() == st_KeyFunctionPsAndHd[j].strFunctionName.ToUpper() )
 				{
-					channelSettingForm.m_ceRomDataObj.SetFlashData(22, 0, 8, st_KeyFunctionPsAndHd[j].bytFunctionMapValue);
+					channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.FUNC1Dit, (int)SETTINGADDRESS.FUNC1Bit, (int)SETTINGADDRESS.FUNC1MASK, st_KeyFunctionPsAndHd[j].bytFunctionMapValue);
 					break;
 				}
 			}
@@ -677,15 +677,15 @@ namespace CE99
 			strTmp1 = emergencyCombo1.Text.ToUpper().Trim();
 			if( strTmp1 == (EMERGENCYCOMBO1DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXDit, (int)SETTINGADDRESS.EMGTXBit, (int)SETTINGADDRESS.EMGTXMASK, 0);
 			}
 			else if( strTmp1 == ("Приоритетный канал".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXDit, (int)SETTINGADDRESS.EMGTXBit, (int)SETTINGADDRESS.EMGTXMASK, 1);
 			}
 			else if( strTmp1 == ("Выбрать канал".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 6, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXDit, (int)SETTINGADDRESS.EMGTXBit, (int)SETTINGADDRESS.EMGTXMASK, 2);
 			}
 			
 			// エマージェンシーCH[24]*memory[24]:b7:0
@@ -710,16 +710,16 @@ namespace CE99
 				bRetData = 1;
 			}
 			bRetData --;
-			channelSettingForm.m_ceRomDataObj.SetFlashData(24, 0, 8, bRetData);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXCHDit, (int)SETTINGADDRESS.EMGTXCHBit, (int)SETTINGADDRESS.EMGTXCHMASK, bRetData);
 			
 			// SQL優先[23][5]*memory[23]:b5
 			if( emergencyCombo3.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 5, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXSELDit, (int)SETTINGADDRESS.EMGTXSELBit, (int)SETTINGADDRESS.EMGTXSELMASK, 1);
 			}
 			else if( emergencyCombo3.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 5, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXSELDit, (int)SETTINGADDRESS.EMGTXSELBit, (int)SETTINGADDRESS.EMGTXSELMASK, 0);
 			}
 			
 			// アラート音メッセージ[621-628]
@@ -730,7 +730,7 @@ namespace CE99
 			StrToCode(strData, ref bRet);
 			for(j=0; j<8; j++)
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(621+j, 0, 8, bRet[j]);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXIDDit + j, 0, 8, bRet[j]);
 			}
 			
 			// エマージェンスィー[25][7:4]*memory[25]:b7:4
@@ -738,69 +738,69 @@ namespace CE99
 			strTmp1 = emergencyCombo4.Text.ToUpper().Trim();
 			if( strTmp1 == (" 5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 0);
 			}
 			else if( strTmp1 == ("10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 1);
 			}
 			else if( strTmp1 == ("15 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 2);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO5DEFAULTVALUE.ToUpper().Trim()) )
 			{
 				// The default constants and ARTSTXTIMEVALUE sit among the fixed labels as codes 3,
 				// 4 and 7. They must equal those positions in the sequence.
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 3);
 			}
 			else if( strTmp1 == (ARTSTXTIMEVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 4);
 			}
 			else if( strTmp1 == ("30 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 5);
 			}
 			else if( strTmp1 == ("35 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 6);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO4DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 7);
 			}
 			else if( strTmp1 == ("45 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 8);
 			}
 			else if( strTmp1 == ("50 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 9);
 			}
 			else if( strTmp1 == ("55 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 10);
 			}
 			else if( strTmp1 == ("60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 11);
 			}
 			else if( strTmp1 == ("65 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 12);
 			}
 			else if( strTmp1 == ("70 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 13);
 			}
 			else if( strTmp1 == ("75 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 14);
 			}
 			else if( strTmp1 == ("80 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 4, 4, 15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGPTTDit, (int)SETTINGADDRESS.EMGPTTBit, (int)SETTINGADDRESS.EMGPTTMASK, 15);
 			}
 
 			// 監視間隔[25][3:0]*memory[25]:b3:0
@@ -808,137 +808,137 @@ namespace CE99
 			strTmp1 = emergencyCombo5.Text.ToUpper().Trim();
 			if( strTmp1 == (" 5 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 0);
 			}
 			else if( strTmp1 == ("10 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 1);
 			}
 			else if( strTmp1 == ("15 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 2);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO5DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 3);
 			}
 			else if( strTmp1 == (ARTSTXTIMEVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 4);
 			}
 			else if( strTmp1 == ("30 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 5);
 			}
 			else if( strTmp1 == ("35 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 6);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO4DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 7);
 			}
 			else if( strTmp1 == ("45 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 8);
 			}
 			else if( strTmp1 == ("50 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 9);
 			}
 			else if( strTmp1 == ("55 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 10);
 			}
 			else if( strTmp1 == ("60 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 11);
 			}
 			else if( strTmp1 == ("65 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 12);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 12);
 			}
 			else if( strTmp1 == ("70 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 13);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 13);
 			}
 			else if( strTmp1 == ("75 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 14);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 14);
 			}
 			else if( strTmp1 == ("80 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(25, 0, 4, 15);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGRXDit, (int)SETTINGADDRESS.EMGRXBit, (int)SETTINGADDRESS.EMGRXMASK, 15);
 			}
 
 			// アラート転送開始時間[23][2:3]*memory[23]:b2:3
 			strTmp1 = emergencyCombo6.Text.ToUpper().Trim();
 			if( strTmp1 == (" 1 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXDit, (int)SETTINGADDRESS.EONBit, (int)SETTINGADDRESS.EONMASK, 0);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO6DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXDit, (int)SETTINGADDRESS.EONBit, (int)SETTINGADDRESS.EONMASK, 1);
 			}
 			else if( strTmp1 == (" 3 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXDit, (int)SETTINGADDRESS.EONBit, (int)SETTINGADDRESS.EONMASK, 2);
 			}
 			else if( strTmp1 == (" 4 сек").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(23, 2, 2, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EMGTXDit, (int)SETTINGADDRESS.EONBit, (int)SETTINGADDRESS.EONMASK, 3);
 			}
 
 			// アラート送信間隔[26][3:0]*memory[26]:b3:0
 			strTmp1 = emergencyCombo7.Text.ToUpper().Trim();
 			if( strTmp1 == (" 5 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 0);
 			}
 			else if( strTmp1 == (EMERGENCYCOMBO7DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 1);
 			}
 			else if( strTmp1 == ("15 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 2);
 			}
 			else if( strTmp1 == ("20 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 3);
 			}
 			else if( strTmp1 == ("25 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 4);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 4);
 			}
 			else if( strTmp1 == ("30 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 5);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 5);
 			}
 			else if( strTmp1 == ("35 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 6);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 6);
 			}
 			else if( strTmp1 == ("40 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 7);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 7);
 			}
 			else if( strTmp1 == ("45 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 8);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 8);
 			}
 			else if( strTmp1 == ("50 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 9);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 9);
 			}
 			else if( strTmp1 == ("55 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 10);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 10);
 			}
 			else if( strTmp1 == ("60 мин").ToUpper().Trim() )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(26, 0, 4, 11);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RTNDit, (int)SETTINGADDRESS.RTNBit, (int)SETTINGADDRESS.RTNMASK, 11);
 			}
 
 
@@ -1023,7 +1023,7 @@ namespace CE99
 				marketingText3.Text = i.ToString();
 			}
 			bRetData = (Byte)i;
-			channelSettingForm.m_ceRomDataObj.SetFlashData(5, 0, 8, bRetData);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.VERSIONDit, (int)SETTINGADDRESS.VERSIONBit, 8, bRetData);
 			
 			// "その他"[タブ]
 			// 周波数差[30]
@@ -1049,16 +1049,16 @@ namespace CE99
 				bRetData = 0;
 				break;
 			}
-			channelSettingForm.m_ceRomDataObj.SetFlashData(8, 0, 2, bRetData);
+			channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.APODit, (int)SETTINGADDRESS.APOBit, (int)SETTINGADDRESS.APOMASK, bRetData);
 			
 			// SCAN機能[13]*memory[13]:b5
 			if( miscellaneousCombo2.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 5, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RFDCDDit, (int)SETTINGADDRESS.RFDCDBit, (int)SETTINGADDRESS.RFDCDMASK, 1);
 			}
 			else if( miscellaneousCombo2.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 5, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.RFDCDDit, (int)SETTINGADDRESS.RFDCDBit, (int)SETTINGADDRESS.RFDCDMASK, 0);
 			}
 
 			// チーム送出[18][6:5]*memory[18]:b6:5
@@ -1066,70 +1066,70 @@ namespace CE99
 			strTmp1 = miscellaneousCombo3.Text.ToUpper().Trim();
 			if( strTmp1 == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.P16Dit, (int)SETTINGADDRESS.P16Bit, (int)SETTINGADDRESS.P16MASK, 0);
 			}
 			else if( strTmp1 == ("Без тона".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.P16Dit, (int)SETTINGADDRESS.P16Bit, (int)SETTINGADDRESS.P16MASK, 1);
 			}
 			else if( strTmp1 == ("120 град".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 2);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.P16Dit, (int)SETTINGADDRESS.P16Bit, (int)SETTINGADDRESS.P16MASK, 2);
 			}
 			else if( strTmp1 == ("180 град".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(18, 5, 2, 3);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.P16Dit, (int)SETTINGADDRESS.P16Bit, (int)SETTINGADDRESS.P16MASK, 3);
 			}
 
 			// DCH[11][6]*memory[11]:b6
 			if( miscellaneousCombo4.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 6, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SPEEDDit, (int)SETTINGADDRESS.SPEEDBit, (int)SETTINGADDRESS.SPEEDMASK, 1);
 			}
 			else if( miscellaneousCombo4.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 6, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SPEEDDit, (int)SETTINGADDRESS.SPEEDBit, (int)SETTINGADDRESS.SPEEDMASK, 0);
 			}
 			
 			// DTMF復音優先送出[13][2]*memory[13]:b2
 			if( miscellaneousCombo6.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 2, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.HALTDit, (int)SETTINGADDRESS.HALTBit, (int)SETTINGADDRESS.HALTMASK, 1);
 			}
 			else if( miscellaneousCombo6.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim())  )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 2, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.HALTDit, (int)SETTINGADDRESS.HALTBit, (int)SETTINGADDRESS.HALTMASK, 0);
 			}
 			
 			// マイクゲイン[11][4]*memory[11]:b4
 			if( miscellaneousCombo8.Text.ToUpper().Trim() == (MISCELLANEOUSCOMBO8DEFAULTVALUE.ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 4, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SETModeDit, (int)SETTINGADDRESS.SETModeBit, (int)SETTINGADDRESS.SETModeMASK, 0);
 			}
 			else if( miscellaneousCombo8.Text.ToUpper().Trim() == ("Внешний микр".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 4, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.SETModeDit, (int)SETTINGADDRESS.SETModeBit, (int)SETTINGADDRESS.SETModeMASK, 1);
 			}
 			
 			// mic:EX[11][7]*memory[11]:b7
 			if( miscellaneousCombo10.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 7, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EPOWINHDit, (int)SETTINGADDRESS.EPOWINHBit, (int)SETTINGADDRESS.EPOWINHMASK, 1);
 			}
 			else if( miscellaneousCombo10.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(11, 7, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.EPOWINHDit, (int)SETTINGADDRESS.EPOWINHBit, (int)SETTINGADDRESS.EPOWINHMASK, 0);
 			}
 			
 
 			// COMP[13][3]*memory[13]:b3
 			if( miscellaneousCombo11.Text.ToUpper().Trim() == ("Вкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 3, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF1PTTDit, (int)SETTINGADDRESS.PF1PTTBit, (int)SETTINGADDRESS.PF1PTTMASK, 1);
 			}
 			else if( miscellaneousCombo11.Text.ToUpper().Trim() == ("Выкл".ToUpper().Trim()) )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(13, 3, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PF1PTTDit, (int)SETTINGADDRESS.PF1PTTBit, (int)SETTINGADDRESS.PF1PTTMASK, 0);
 			}
 			
 
@@ -1137,11 +1137,11 @@ namespace CE99
 			// 起動昨日[764]
 			if( passwordCombo1.SelectedIndex == 0 )
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(764, 0, 1, 0);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PWFAGDit, (int)SETTINGADDRESS.PWFAGBit, (int)SETTINGADDRESS.PWFAGMASK, 0);
 			}
 			else
 			{
-				channelSettingForm.m_ceRomDataObj.SetFlashData(764, 0, 1, 1);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PWFAGDit, (int)SETTINGADDRESS.PWFAGBit, (int)SETTINGADDRESS.PWFAGMASK, 1);
 			}
 			
 			// パスワード[765-767]
@@ -1174,7 +1174,7 @@ namespace CE99
 			{
 				strData = passwordText1.Text.Substring(i*2, 2);
 				bRetData = (Byte)System.Convert.ToInt32(strData, 16);
-				channelSettingForm.m_ceRomDataObj.SetFlashData(765+i, 0, 8, bRetData);
+				channelSettingForm.m_ceRomDataObj.SetFlashData((int)SETTINGADDRESS.PASSWORDDt + i, 0, 8, bRetData);
 			}
 
 			//通信側
