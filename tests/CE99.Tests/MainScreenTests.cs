@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CE99.Tests
 {
-    // One test a job, run through the main window as Program builds it.
+    // What a user does in the main window (open, edit each pane, save), run as Program builds it.
     public class MainScreenTests
     {
         // Firmware 2.00, VHF 136-174; channel 1 enabled, RX 145.500 (step 6.25 kHz), CTCSS TX 88.5;

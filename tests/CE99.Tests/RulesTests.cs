@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CE99.Tests
 {
-    // The rules the jobs rest on, run through the program's own members.
+    // The conversion, range and address rules behind the panes, run through the program's own members.
     public class RulesTests
     {
         // Opens the main window on an image filled by fill, runs body, then closes and cleans up.
